@@ -1,0 +1,12 @@
+namespace DiscoDave
+{
+	/// <summary>
+	/// Coin totals that decide whether another coin unlock is affordable.
+	/// </summary>
+	public struct LoterryUnlockStats
+	{
+		public bool EnoughCoinsForUnlock;
+        public int RequiredCoinsForNextUnlock;
+		public int UnlockCoins;
+	};
+}

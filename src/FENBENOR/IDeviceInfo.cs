@@ -1,0 +1,10 @@
+namespace FENBENOR
+{
+	/// <summary>
+	/// Supplies a string identifier for the current device.
+	/// </summary>
+	public interface IDeviceInfo
+	{
+		string DeviceId();
+	}
+}

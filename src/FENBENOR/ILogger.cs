@@ -1,0 +1,10 @@
+namespace FENBENOR
+{
+	/// <summary>
+	/// Minimal logging sink that takes one message string.
+	/// </summary>
+	public interface ILogger
+	{
+		void Log(string message);
+	}
+}
