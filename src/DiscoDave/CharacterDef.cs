@@ -78,11 +78,11 @@ namespace DiscoDave
 	/// </summary>
 	public struct CharacterDef : IEquatable<CharacterDef>
 	{
-		public CharacterDef(string id, string name, string prefabPath, GameTheme theme)
+		public CharacterDef(string id, string name, string prefabPath, GameTheme theme = GameTheme.None)
 			: this(id, name, prefabPath, string.Empty, theme)
 		{ }
 
-		public CharacterDef(string id, string name, string prefabPath, string description, GameTheme theme)
+		public CharacterDef(string id, string name, string prefabPath, string description, GameTheme theme = GameTheme.None)
 			: this()
 		{
 			Id = id;

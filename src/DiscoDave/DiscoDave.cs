@@ -182,6 +182,7 @@ namespace DiscoDave
 		void OnApplicationQuit()
 		{
 			_playerProfile.Save();
+			_navigationAnalytics.LogSession();
 			UpdateSocialLoginPreference();
 			Resources.UnloadUnusedAssets();
 		}

@@ -1,6 +1,5 @@
 using Atlas;
 using FENBENOR;
-using DG.Tweening;
 using System;
 using System.Collections;
 using System.Collections.Generic;

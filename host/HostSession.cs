@@ -1,0 +1,174 @@
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using Atlas;
+using DiscoDave;
+using FENBENOR;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// One run of the game: a fresh world with the scene built, driven by the commands of the host
+/// table (DESIGN.md, "The host"). Tests drive it too.
+/// </summary>
+public class HostSession
+{
+    public const float FrameTime = 1f / 60;
+
+    /// <summary>
+    /// Time given to a move or a swipe: long enough for the character's jump to land.
+    /// </summary>
+    public const float MoveTime = 0.5f;
+
+    const string Usage = "commands: left|right|up|down, swipe DIR, drag DX, tap NAME [ARG], back, wait SECONDS, key K, suspend, resume, show, quit";
+
+    public Main Main { get; private set; }
+
+    public ScreenStack Stack => AtlasExtensions.Resolve<ScreenStack>();
+
+    public ScreenData Top => Stack.Top();
+
+    /// <summary>
+    /// Resets the engine (PlayerPrefs from prefsPath, null for the default file), builds the scene
+    /// (Main's Awake) and runs the first frame (Start).
+    /// </summary>
+    public static HostSession Start(BuildConfigType config, string prefsPath = null)
+    {
+        EngineHost.Reset(prefsPath);
+        var session = new HostSession { Main = SceneBuilder.Build(config) };
+        EngineHost.Frame(FrameTime);
+        return session;
+    }
+
+    /// <summary>
+    /// Runs one command, prints and returns what it shows: the top screen, after the visible
+    /// texts for "show", or the usage line for an unknown command.
+    /// </summary>
+    public string Run(string command)
+    {
+        var words = command.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        string arg = words.Length > 1 ? words[1] : null;
+        string shown = string.Empty;
+        switch (words.Length == 0 ? string.Empty : words[0])
+        {
+            case "left": Key(KeyCode.LeftArrow, MoveTime); break;
+            case "right": Key(KeyCode.RightArrow, MoveTime); break;
+            case "up": Key(KeyCode.UpArrow, MoveTime); break;
+            case "down": Key(KeyCode.DownArrow, MoveTime); break;
+            case "swipe" when Direction(arg) != Vector3.zero: Drag(Direction(arg) * Screen.dpi * 0.5f); break;
+            case "drag" when arg != null: Drag(new Vector3(Number(arg), 0, 0)); break;
+            case "tap" when arg != null: shown = Tap(arg, words.Length > 2 ? words[2] : null); break;
+            case "back": Key(KeyCode.Escape, FrameTime); break;
+            case "wait" when arg != null: Wait(Number(arg)); break;
+            case "key" when arg != null: Key(Enum.Parse<KeyCode>(arg, true), FrameTime); break;
+            case "suspend": EngineHost.Focus(false); EngineHost.Pause(true); break;
+            case "resume": EngineHost.Pause(false); EngineHost.Focus(true); Wait(FrameTime); break;
+            case "show": shown = Show(); break;
+            case "quit": Application.Quit(); break;
+            default: return Print(Usage);
+        }
+        return Print(shown + "top: " + Top.Id);
+    }
+
+    /// <summary>
+    /// The texts of the visible screens, one screen a line: name="text" for each active Text.
+    /// </summary>
+    public string Show()
+    {
+        var text = new StringBuilder();
+        foreach (var screen in Stack.Screens().OfType<MonoBehaviour>().Where(s => s.gameObject.activeInHierarchy))
+        {
+            text.Append(screen.name + ":");
+            foreach (var label in screen.GetComponentsInChildren<Text>().Where(t => !string.IsNullOrEmpty(t.text)))
+            {
+                text.Append(" " + label.name + "=\"" + label.text.Replace("\n", " ") + "\"");
+            }
+            text.AppendLine();
+        }
+        return text.ToString();
+    }
+
+    /// <summary>
+    /// Runs frames at 60 per second until the time has passed or the game quit.
+    /// </summary>
+    public void Wait(float seconds)
+    {
+        for (int i = Math.Max(1, (int)Math.Round(seconds / FrameTime)); i > 0 && !EngineHost.QuitRequested; i--)
+        {
+            EngineHost.Frame(FrameTime);
+        }
+    }
+
+    void Key(KeyCode key, float seconds)
+    {
+        EngineHost.PressKey(key);
+        Wait(seconds);
+    }
+
+    /// <summary>
+    /// A mouse drag from the middle of the screen over ten frames, released, then the rest of
+    /// MoveTime for the move or the scroll to settle.
+    /// </summary>
+    void Drag(Vector3 delta)
+    {
+        var from = new Vector3(Screen.width / 2, Screen.height / 2, 0);
+        for (int i = 0; i <= 10; i++)
+        {
+            EngineHost.SetMouse(true, from + delta * (i / 10f));
+            EngineHost.Frame(FrameTime);
+        }
+        EngineHost.SetMouse(false, from + delta);
+        Wait(MoveTime);
+    }
+
+    /// <summary>
+    /// A UI press on the top screen: its public method NAME (with ARG when it takes a string), or
+    /// the onClick of its Button field NAME when that button is shown and interactable.
+    /// </summary>
+    string Tap(string name, string arg)
+    {
+        object screen = Top.Screen;
+        var method = screen.GetType().GetMethods().FirstOrDefault(m => m.Name == name && m.GetParameters().Length == (arg == null ? 0 : 1));
+        var field = screen.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+        var button = field?.GetValue(screen) as Button;
+        if (method != null)
+        {
+            method.Invoke(screen, arg == null ? null : new object[] { arg });
+        }
+        else if (button != null && button.interactable && button.gameObject.activeInHierarchy)
+        {
+            button.onClick.Invoke();
+        }
+        else
+        {
+            return "nothing to tap: " + name + Environment.NewLine;
+        }
+        Wait(FrameTime);
+        return string.Empty;
+    }
+
+    static Vector3 Direction(string name)
+    {
+        switch (name)
+        {
+            case "left": return Vector3.left;
+            case "right": return Vector3.right;
+            case "up": return Vector3.up;
+            case "down": return Vector3.down;
+            default: return Vector3.zero;
+        }
+    }
+
+    static float Number(string text)
+    {
+        return float.Parse(text, CultureInfo.InvariantCulture);
+    }
+
+    static string Print(string text)
+    {
+        Console.WriteLine(text);
+        return text;
+    }
+}

@@ -1,0 +1,357 @@
+// A plain stand-in of the Unity engine (camera, renderers, materials, animation, audio, particles,
+// textures) for running the game's scripts without Unity: nothing is drawn or heard; states are
+// kept, pictures are blank and the audio is silence.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Text;
+
+namespace UnityEngine
+{
+	/// <summary>Camera.main is the enabled camera of an active object tagged MainCamera.</summary>
+	public class Camera : Behaviour
+	{
+		public static Camera main
+		{
+			get
+			{
+				foreach (GameObject go in EngineHost.Objects)
+					if (go.IsLive && go.CompareTag("MainCamera") && go.GetComponent<Camera>() is Camera c && c.enabled) return c;
+				return null;
+			}
+		}
+
+		public RenderTexture targetTexture { get; set; }
+
+		/// <summary>Draws nothing: the target becomes blank (opaque black).</summary>
+		public void Render() => targetTexture?.Blank();
+	}
+
+	/// <summary>material is this renderer's own copy of sharedMaterial, made on first use.</summary>
+	public class Renderer : Component
+	{
+		internal Material _sharedMaterial;
+		bool _instanced;
+
+		public bool enabled { get; set; } = true;
+
+		public Material sharedMaterial
+		{
+			get => _sharedMaterial;
+			set { _sharedMaterial = value; _instanced = false; }
+		}
+
+		public Material material
+		{
+			get
+			{
+				if (!_instanced) _sharedMaterial = _sharedMaterial == null ? new Material(Shader.Find("Standard")) : new Material(_sharedMaterial);
+				_instanced = true;
+				return _sharedMaterial;
+			}
+			set { _sharedMaterial = value; _instanced = true; }
+		}
+	}
+
+	public sealed class Shader : Object
+	{
+		public static Shader Find(string name) => new Shader { name = name };
+	}
+
+	/// <summary>Named colours (_Color present from the start) and a texture offset.</summary>
+	public class Material : Object
+	{
+		readonly Dictionary<string, Color> _colors = new Dictionary<string, Color> { ["_Color"] = Color.white };
+
+		public Material(Shader shader) { name = shader.name; }
+
+		public Material(Material source)
+		{
+			name = source.name;
+			_colors = new Dictionary<string, Color>(source._colors);
+			mainTextureOffset = source.mainTextureOffset;
+		}
+
+		public Color color { get => GetColor("_Color"); set => SetColor("_Color", value); }
+		public Vector2 mainTextureOffset { get; set; }
+		public bool HasProperty(string name) => _colors.ContainsKey(name);
+		public void SetColor(string name, Color value) => _colors[name] = value;
+		public Color GetColor(string name) => _colors.TryGetValue(name, out Color c) ? c : default;
+	}
+
+	/// <summary>Named clips with a length (the host sets them); a played clip runs for its length in scaled time.</summary>
+	public class Animation : Behaviour
+	{
+		readonly Dictionary<string, AnimationState> _states = new Dictionary<string, AnimationState>();
+		string _first, _playing;
+
+		/// <summary>Stand-in only: declares a clip (the first one is the default clip).</summary>
+		public void SetClip(string name, float length)
+		{
+			_states[name] = new AnimationState { name = name, length = length };
+			_first = _first ?? name;
+		}
+
+		public AnimationState this[string name] => _states.TryGetValue(name, out AnimationState s) ? s : null;
+
+		public bool isPlaying => _playing != null && _states[_playing].time < _states[_playing].length;
+
+		public bool Play() => _first != null && Play(_first);
+
+		public bool Play(string animation)
+		{
+			if (!_states.TryGetValue(animation, out AnimationState s)) return false;
+			Stop();
+			_playing = animation;
+			s.Start();
+			return true;
+		}
+
+		public void Stop()
+		{
+			if (_playing != null) _states[_playing]._running = false;
+			_playing = null;
+		}
+	}
+
+	[Serializable]
+	public class AnimationState
+	{
+		internal bool _running;
+		float _start;
+
+		public string name { get; internal set; }
+		public float length { get; internal set; }
+		public float speed { get; set; } = 1f;
+
+		public float time
+		{
+			get => _running ? Math.Min((Time.time - _start) * speed, length) : 0f;
+			set => _start = Time.time - value / speed;
+		}
+
+		internal void Start()
+		{
+			_running = true;
+			_start = Time.time;
+		}
+	}
+
+	public sealed class AudioClip : Object
+	{
+		public AudioClip(string name, float length)
+		{
+			this.name = name;
+			this.length = length;
+		}
+
+		public float length { get; }
+	}
+
+	public enum FFTWindow { Rectangular, Triangle, Hamming, Hanning, Blackman, BlackmanHarris }
+
+	/// <summary>Keeps the play state; time runs in real time at the pitch; the spectrum is silence.</summary>
+	public class AudioSource : Behaviour
+	{
+		bool _playing, _paused;
+		float _offset, _start, _pitch = 1f, _oneShotUntil;
+
+		public AudioClip clip { get; set; }
+		public float volume { get; set; } = 1f;
+		public bool loop { get; set; }
+
+		public float pitch
+		{
+			get => _pitch;
+			set { _offset = Elapsed; _start = Time.unscaledTime; _pitch = value; }
+		}
+
+		float Elapsed => _offset + (_playing && !_paused ? (Time.unscaledTime - _start) * _pitch : 0f);
+
+		public float time
+		{
+			get => clip == null ? 0f : loop ? Elapsed % clip.length : Math.Min(Elapsed, clip.length);
+			set { _offset = value; _start = Time.unscaledTime; }
+		}
+
+		public bool isPlaying => (_playing && !_paused && clip != null && (loop || Elapsed < clip.length)) || Time.unscaledTime < _oneShotUntil;
+
+		public void Play()
+		{
+			_playing = true;
+			_paused = false;
+			_offset = 0f;
+			_start = Time.unscaledTime;
+		}
+
+		public void Stop()
+		{
+			_playing = _paused = false;
+			_offset = 0f;
+		}
+
+		public void Pause()
+		{
+			_offset = Elapsed;
+			_paused = true;
+		}
+
+		public void UnPause()
+		{
+			_paused = false;
+			_start = Time.unscaledTime;
+		}
+
+		public void PlayOneShot(AudioClip clip, float volumeScale = 1f) =>
+			_oneShotUntil = Math.Max(_oneShotUntil, Time.unscaledTime + clip.length / _pitch);
+
+		public void GetSpectrumData(float[] samples, int channel, FFTWindow window) => Array.Clear(samples);
+	}
+
+	/// <summary>Counts the particles emitted and keeps the play state.</summary>
+	public class ParticleSystem : Component
+	{
+		MinMaxGradient _startColor = Color.white;
+
+		public struct MinMaxGradient
+		{
+			public Color color;
+			public MinMaxGradient(Color color) { this.color = color; }
+			public static implicit operator MinMaxGradient(Color color) => new MinMaxGradient(color);
+		}
+
+		/// <summary>The main settings; writing through the struct changes the system, as in Unity.</summary>
+		public struct MainModule
+		{
+			readonly ParticleSystem _system;
+			internal MainModule(ParticleSystem system) { _system = system; }
+			public MinMaxGradient startColor { get => _system._startColor; set => _system._startColor = value; }
+		}
+
+		public MainModule main => new MainModule(this);
+		public int EmittedCount { get; private set; }
+		public bool isPlaying { get; private set; }
+		public void Emit(int count) => EmittedCount += count;
+		public void Play() => isPlaying = true;
+		public void Stop() => isPlaying = false;
+	}
+
+	public enum TextureFormat { RGB24 = 3, RGBA32 = 4 }
+
+	/// <summary>A picture of RGBA bytes, row 0 at the bottom.</summary>
+	public class Texture : Object
+	{
+		internal readonly byte[] _pixels;
+
+		internal Texture(int width, int height)
+		{
+			this.width = width;
+			this.height = height;
+			_pixels = new byte[width * height * 4];
+		}
+
+		public int width { get; }
+		public int height { get; }
+
+		internal byte Pixel(int x, int y, int channel) =>
+			x < 0 || y < 0 || x >= width || y >= height ? (channel == 3 ? (byte)255 : (byte)0) : _pixels[(y * width + x) * 4 + channel];
+
+		internal void Blank()
+		{
+			Array.Clear(_pixels);
+			for (int i = 3; i < _pixels.Length; i += 4) _pixels[i] = 255;
+		}
+	}
+
+	public class RenderTexture : Texture
+	{
+		public RenderTexture(int width, int height, int depth) : base(width, height) { }
+
+		/// <summary>Where ReadPixels reads from (null: the screen, blank).</summary>
+		public static RenderTexture active { get; set; }
+	}
+
+	public class Texture2D : Texture
+	{
+		readonly TextureFormat _format;
+
+		public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, true) { }
+
+		public Texture2D(int width, int height, TextureFormat textureFormat, bool mipChain) : base(width, height)
+		{
+			_format = textureFormat;
+		}
+
+		/// <summary>Copies a rectangle of the active render texture (or the blank screen) to (destX, destY).</summary>
+		public void ReadPixels(Rect source, int destX, int destY)
+		{
+			RenderTexture from = RenderTexture.active;
+			for (int y = 0; y < (int)source.height; y++)
+				for (int x = 0; x < (int)source.width; x++)
+				{
+					int tx = destX + x, ty = destY + y;
+					if (tx >= width || ty >= height) continue;
+					for (int ch = 0; ch < 4; ch++)
+						_pixels[(ty * width + tx) * 4 + ch] = from == null ? (ch == 3 ? (byte)255 : (byte)0) : from.Pixel((int)source.x + x, (int)source.y + y, ch);
+				}
+		}
+
+		public void Apply() { }
+
+		/// <summary>A real PNG file of the pixels (RGB for RGB24, else RGBA), top row first.</summary>
+		public byte[] EncodeToPNG()
+		{
+			int channels = _format == TextureFormat.RGB24 ? 3 : 4;
+			var data = new MemoryStream();
+			using (var z = new ZLibStream(data, CompressionLevel.Fastest, true))
+			{
+				var row = new byte[1 + width * channels];
+				for (int y = height - 1; y >= 0; y--)
+				{
+					for (int x = 0; x < width; x++)
+						Array.Copy(_pixels, (y * width + x) * 4, row, 1 + x * channels, channels);
+					z.Write(row);
+				}
+			}
+			var png = new MemoryStream();
+			png.Write(new byte[] { 137, 80, 78, 71, 13, 10, 26, 10 });
+			var header = new byte[13];
+			BigEndian(header, 0, width);
+			BigEndian(header, 4, height);
+			header[8] = 8;
+			header[9] = (byte)(channels == 3 ? 2 : 6);
+			Chunk(png, "IHDR", header);
+			Chunk(png, "IDAT", data.ToArray());
+			Chunk(png, "IEND", new byte[0]);
+			return png.ToArray();
+		}
+
+		static void BigEndian(byte[] b, int at, int value)
+		{
+			for (int i = 0; i < 4; i++) b[at + i] = (byte)(value >> (24 - 8 * i));
+		}
+
+		static void Chunk(Stream s, string type, byte[] data)
+		{
+			var head = new byte[8];
+			BigEndian(head, 0, data.Length);
+			Encoding.ASCII.GetBytes(type, 0, 4, head, 4);
+			s.Write(head);
+			s.Write(data);
+			var crc = new byte[4];
+			BigEndian(crc, 0, (int)(Crc32(Crc32(0xFFFFFFFF, head, 4), data, 0) ^ 0xFFFFFFFF));
+			s.Write(crc);
+		}
+
+		static uint Crc32(uint c, byte[] data, int from)
+		{
+			for (int i = from; i < data.Length; i++)
+			{
+				c ^= data[i];
+				for (int k = 0; k < 8; k++) c = (c & 1) != 0 ? 0xEDB88320 ^ (c >> 1) : c >> 1;
+			}
+			return c;
+		}
+	}
+}
