@@ -18,9 +18,9 @@ public class HostSession
     public const float FrameTime = 1f / 60;
 
     /// <summary>
-    /// Time given to a move or a swipe: long enough for the character's jump to land.
+    /// Time given to a move or a swipe: one jump of the character (0.6 s), so the move lands.
     /// </summary>
-    public const float MoveTime = 0.5f;
+    public const float MoveTime = 0.6f;
 
     const string Usage = "commands: left|right|up|down, swipe DIR, drag DX, tap NAME [ARG], back, wait SECONDS, key K, suspend, resume, show, quit";
 
@@ -58,11 +58,11 @@ public class HostSession
             case "up": Key(KeyCode.UpArrow, MoveTime); break;
             case "down": Key(KeyCode.DownArrow, MoveTime); break;
             case "swipe" when Direction(arg) != Vector3.zero: Drag(Direction(arg) * Screen.dpi * 0.5f); break;
-            case "drag" when arg != null: Drag(new Vector3(Number(arg), 0, 0)); break;
+            case "drag" when Number(arg, out float dx): Drag(new Vector3(dx, 0, 0)); break;
             case "tap" when arg != null: shown = Tap(arg, words.Length > 2 ? words[2] : null); break;
             case "back": Key(KeyCode.Escape, FrameTime); break;
-            case "wait" when arg != null: Wait(Number(arg)); break;
-            case "key" when arg != null: Key(Enum.Parse<KeyCode>(arg, true), FrameTime); break;
+            case "wait" when Number(arg, out float seconds): Wait(seconds); break;
+            case "key" when Enum.TryParse(arg, true, out KeyCode key): Key(key, FrameTime); break;
             case "suspend": EngineHost.Focus(false); EngineHost.Pause(true); break;
             case "resume": EngineHost.Pause(false); EngineHost.Focus(true); Wait(FrameTime); break;
             case "show": shown = Show(); break;
@@ -73,17 +73,21 @@ public class HostSession
     }
 
     /// <summary>
-    /// The texts of the visible screens, one screen a line: name="text" for each active Text.
+    /// The texts of the visible screens (the 3D scene first), one screen a line: name="text" for
+    /// each shown Text, named after its button when it is a button's label.
     /// </summary>
     public string Show()
     {
         var text = new StringBuilder();
-        foreach (var screen in Stack.Screens().OfType<MonoBehaviour>().Where(s => s.gameObject.activeInHierarchy))
+        var screens = Stack.Screens().OfType<MonoBehaviour>().Select(s => s.gameObject).Prepend(GameObject.Find("Scene"));
+        foreach (var screen in screens.Where(s => s != null && s.activeInHierarchy))
         {
             text.Append(screen.name + ":");
             foreach (var label in screen.GetComponentsInChildren<Text>().Where(t => !string.IsNullOrEmpty(t.text)))
             {
-                text.Append(" " + label.name + "=\"" + label.text.Replace("\n", " ") + "\"");
+                var parent = label.transform.parent;
+                string name = parent != null && parent.GetComponent<Button>() != null ? parent.name : label.name;
+                text.Append(" " + name + "=\"" + label.text.Replace("\n", " ") + "\"");
             }
             text.AppendLine();
         }
@@ -108,8 +112,8 @@ public class HostSession
     }
 
     /// <summary>
-    /// A mouse drag from the middle of the screen over ten frames, released, then the rest of
-    /// MoveTime for the move or the scroll to settle.
+    /// A mouse drag from the middle of the screen over ten frames, released, then MoveTime for
+    /// the move to land or the scroll to settle.
     /// </summary>
     void Drag(Vector3 delta)
     {
@@ -161,9 +165,9 @@ public class HostSession
         }
     }
 
-    static float Number(string text)
+    static bool Number(string text, out float value)
     {
-        return float.Parse(text, CultureInfo.InvariantCulture);
+        return float.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out value);
     }
 
     static string Print(string text)

@@ -16,6 +16,10 @@ session.Run("show");
 string line;
 while (!EngineHost.QuitRequested && (line = Console.ReadLine()) != null)
 {
+    if (Console.IsInputRedirected)
+    {
+        Console.WriteLine("> " + line);
+    }
     try
     {
         session.Run(line);

@@ -63,7 +63,7 @@ public static class SceneBuilder
                 ((Component)field.GetValue(game)).gameObject.SetActive(false);
             }
         }
-        SceneValues(game);
+        SceneValues(game, scene);
 
         camera.SetActive(true);
         scene.SetActive(true);
@@ -72,13 +72,16 @@ public static class SceneBuilder
     }
 
     /// <summary>
-    /// The scene values that the code needs above zero, the selection's item prefab, and the
-    /// texts that TextLocalizer relocalizes.
+    /// The scene values that the code needs above zero, the logo in the 3D scene (it slides out
+    /// after the menu hides), the selection's item prefab, and the texts that TextLocalizer
+    /// relocalizes.
     /// </summary>
-    static void SceneValues(Main game)
+    static void SceneValues(Main game, GameObject scene)
     {
         var menu = Get<MainMenuScreen>(game, "_mainMenuPanel");
-        Set(Get<LogoAnimation>(menu, "_logoAnimation"), "_speed", 2f);
+        var logo = Get<LogoAnimation>(menu, "_logoAnimation");
+        logo.transform.SetParent(scene.transform, false);
+        Set(logo, "_speed", 2f);
         Set(Get<ReviveScreen>(game, "_revivePanel"), "_reviveTime", 5);
         Get<Animation>(Get<GiftScreen>(game, "_giftPanel"), "_giftAnimation").SetClip("Take 001", 2f);
         Get<Animation>(Get<RewardedVideoScreen>(game, "_rewardedVideoPanel"), "_giftAnimation").SetClip("Take 001", 2f);

@@ -241,7 +241,6 @@ namespace UnityEngine
 			}
 		}
 
-		public bool isActiveAndEnabled => _enabled && _gameObject.IsLive;
 	}
 
 	/// <summary>Base of the game's scripts: messages by name, coroutines.</summary>
@@ -422,7 +421,7 @@ namespace UnityEngine
 					var array = (Array)a.Clone();
 					for (int i = 0; i < array.Length; i++) array.SetValue(Copy(a.GetValue(i), map), i);
 					return array;
-				case IList list when v.GetType().IsGenericType:
+				case IList list when v.GetType().IsGenericType && v.GetType().GetGenericTypeDefinition() == typeof(List<>):
 					var newList = (IList)Activator.CreateInstance(v.GetType());
 					foreach (object item in list) newList.Add(Copy(item, map));
 					return newList;

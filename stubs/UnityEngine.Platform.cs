@@ -55,7 +55,7 @@ namespace UnityEngine
 		static Dictionary<string, object> _values;
 		static string _path;
 
-		internal static string DefaultPath => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "DiscoDave", "prefs.txt");
+		internal static string DefaultPath => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.DoNotVerify), "DiscoDave", "prefs.txt");
 
 		internal static string FilePath
 		{
@@ -138,8 +138,6 @@ namespace UnityEngine
 			else return null;
 			return Cache[path] = loaded;
 		}
-
-		public static T Load<T>(string path) where T : Object => Load(path) as T;
 
 		public static void UnloadUnusedAssets() { }
 	}

@@ -46,7 +46,7 @@ namespace UnityEngine
 		{
 			get
 			{
-				if (!_instanced) _sharedMaterial = _sharedMaterial == null ? new Material(Shader.Find("Standard")) : new Material(_sharedMaterial);
+				if (!_instanced) _sharedMaterial = _sharedMaterial == null ? new Material() : new Material(_sharedMaterial);
 				_instanced = true;
 				return _sharedMaterial;
 			}
@@ -54,17 +54,12 @@ namespace UnityEngine
 		}
 	}
 
-	public sealed class Shader : Object
-	{
-		public static Shader Find(string name) => new Shader { name = name };
-	}
-
 	/// <summary>Named colours (_Color present from the start) and a texture offset.</summary>
 	public class Material : Object
 	{
 		readonly Dictionary<string, Color> _colors = new Dictionary<string, Color> { ["_Color"] = Color.white };
 
-		public Material(Shader shader) { name = shader.name; }
+		internal Material() { name = "Default-Material"; }
 
 		public Material(Material source)
 		{
@@ -275,8 +270,6 @@ namespace UnityEngine
 	public class Texture2D : Texture
 	{
 		readonly TextureFormat _format;
-
-		public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, true) { }
 
 		public Texture2D(int width, int height, TextureFormat textureFormat, bool mipChain) : base(width, height)
 		{

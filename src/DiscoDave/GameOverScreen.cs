@@ -132,11 +132,11 @@ namespace DiscoDave
 
             var video = _rewardedVideos.Stats();
             _videoButton.gameObject.SetActive(video.VideoAvailable);
-            _videoButton.GetComponentInChildren<Text>().text = "+" + video.RewardedCoins;
+            _videoButton.GetComponentInChildren<Text>(true).text = "+" + video.RewardedCoins;
 
             var lottery = _characterUnlocker.GetLotteryStats();
             _unlockButton.gameObject.SetActive(lottery.EnoughCoinsForUnlock);
-            _unlockButton.GetComponentInChildren<Text>().text = lottery.UnlockCoins.ToString();
+            _unlockButton.GetComponentInChildren<Text>(true).text = lottery.UnlockCoins.ToString();
             _coinsToUnlock.gameObject.SetActive(!lottery.EnoughCoinsForUnlock);
             _coinsToUnlock.text = lottery.RequiredCoinsForNextUnlock.ToString();
 

@@ -60,6 +60,7 @@ namespace DiscoDave
         Shop _shop;
 
         ISwipeSource _swipeSource;
+        int _lastSwipeId;
         /// <summary>
         /// Coins already in the status when this run started; a revived run brings the coins that
         /// the first game over banked.
@@ -127,11 +128,15 @@ namespace DiscoDave
             _game.SetPaused(false);
         }
 
+        /// <summary>
+        /// A mouse drag keeps its id over several frames; the tutorial hears it once.
+        /// </summary>
         void Update()
         {
             Swipe swipe = _swipeSource.Update();
-            if (swipe.HasValue)
+            if (swipe.HasValue && swipe.Id != _lastSwipeId)
             {
+                _lastSwipeId = swipe.Id;
                 _tutorial.Consume(TutorialEvents.UserSwiped);
             }
             _game.Update(swipe);

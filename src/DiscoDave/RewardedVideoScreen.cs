@@ -134,5 +134,10 @@ namespace DiscoDave
             _uiActivator.SetActive(SHOW_WHEN_VISIBLE, true);
             _uiActivator.SetActive(HIDE_WHEN_VISIBLE, false);
         }
+
+        public void ContinueButtonHandler()
+        {
+            _screenStack.Pop();
+        }
     }
 }
