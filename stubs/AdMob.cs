@@ -13,11 +13,7 @@ namespace GoogleMobileAds.Api
         }
     }
 
-    public class Reward : EventArgs
-    {
-        public string Type { get; set; }
-        public double Amount { get; set; }
-    }
+    public class Reward : EventArgs { }
 
     // Named only by the vendored client interfaces.
     public class AdSize { }
@@ -71,7 +67,7 @@ namespace GoogleMobileAds.Api
             var adUnitId = _adUnitId;
             _adUnitId = null;
             EngineHost.Print("AdMob: rewarded video " + adUnitId + " watched");
-            if (OnAdRewarded != null) OnAdRewarded(this, new Reward { Type = "coins", Amount = 1 });
+            if (OnAdRewarded != null) OnAdRewarded(this, new Reward());
             if (OnAdClosed != null) OnAdClosed(this, EventArgs.Empty);
         }
     }

@@ -17,7 +17,6 @@ namespace UnityEngine.Events
 		readonly List<UnityAction> _calls = new List<UnityAction>();
 
 		public void AddListener(UnityAction call) => _calls.Add(call);
-		public void RemoveListener(UnityAction call) => _calls.Remove(call);
 
 		public void Invoke()
 		{
@@ -31,7 +30,6 @@ namespace UnityEngine.Events
 		readonly List<UnityAction<T0>> _calls = new List<UnityAction<T0>>();
 
 		public void AddListener(UnityAction<T0> call) => _calls.Add(call);
-		public void RemoveListener(UnityAction<T0> call) => _calls.Remove(call);
 
 		public void Invoke(T0 arg0)
 		{

@@ -199,10 +199,8 @@ namespace UnityEngine
 
 		public static Vector3 mousePosition { get; private set; }
 		public static bool GetKeyDown(KeyCode key) => _down.Contains(key);
-		public static bool GetKey(KeyCode key) => _down.Contains(key);
 		public static bool GetMouseButtonDown(int button) => button == 0 && _held && !_wasHeld;
 		public static bool GetMouseButton(int button) => button == 0 && _held;
-		public static bool GetMouseButtonUp(int button) => button == 0 && !_held && _wasHeld;
 
 		internal static void Latch()
 		{

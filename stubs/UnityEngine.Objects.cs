@@ -25,8 +25,6 @@ namespace UnityEngine
 
 		public static bool operator !=(Object x, Object y) => !(x == y);
 
-		public static implicit operator bool(Object o) => o != null;
-
 		public override bool Equals(object other) => other is Object o ? this == o : other is null && _destroyed;
 
 		public override int GetHashCode() => base.GetHashCode();
@@ -215,13 +213,9 @@ namespace UnityEngine
 		public GameObject gameObject => _gameObject;
 		public Transform transform => _gameObject.transform;
 		public override string name { get => _gameObject.name; set => _gameObject.name = value; }
-		public string tag { get => _gameObject.tag; set => _gameObject.tag = value; }
-		public bool CompareTag(string tag) => _gameObject.tag == tag;
-		public Component GetComponent(Type type) => _gameObject.GetComponent(type);
 		public T GetComponent<T>() => _gameObject.GetComponent<T>();
 		public T GetComponentInChildren<T>(bool includeInactive = false) => _gameObject.GetComponentInChildren<T>(includeInactive);
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) => _gameObject.GetComponentsInChildren<T>(includeInactive);
-		public void SendMessage(string methodName, object value = null) => _gameObject.SendMessage(methodName, value);
 	}
 
 	/// <summary>A component that can be switched on and off.</summary>
@@ -287,8 +281,6 @@ namespace UnityEngine
 			if (routine != null && routine.Owner == this) routine.Stop();
 		}
 
-		public void StopCoroutine(IEnumerator routine) => _coroutines.Find(c => c.Routine == routine)?.Stop();
-
 		public void StopAllCoroutines()
 		{
 			foreach (Coroutine c in _coroutines.ToArray()) c.Stop();
@@ -323,9 +315,6 @@ namespace UnityEngine
 			get => _parent == null ? localRotation : _parent.rotation * localRotation;
 			set => localRotation = _parent == null ? value : Quaternion.Inverse(_parent.rotation) * value;
 		}
-
-		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
-		public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
 
 		public void SetParent(Transform parent) => SetParent(parent, true);
 
@@ -363,7 +352,6 @@ namespace UnityEngine
 		public void Rotate(float xAngle, float yAngle, float zAngle) => Rotate(new Vector3(xAngle, yAngle, zAngle));
 		public void Rotate(Vector3 eulers) => localRotation = localRotation * Quaternion.Euler(eulers);
 		public void Rotate(Vector3 axis, float angle) => localRotation = localRotation * Quaternion.AngleAxis(angle, axis);
-		public void Translate(Vector3 translation) => position = position + rotation * translation;
 	}
 
 	/// <summary>Makes a private field scene data (the host fills it).</summary>

@@ -11,7 +11,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) => EngineHost.Print(message?.ToString() ?? "Null");
-		public static void LogWarning(object message) => EngineHost.Print("Warning: " + message);
 		public static void LogError(object message) => EngineHost.Print("Error: " + message);
 	}
 
@@ -19,9 +18,6 @@ namespace UnityEngine
 	{
 		public static bool runInBackground { get; set; }
 		public static string productName => "DiscoDave";
-
-		/// <summary>The folder of the player prefs file.</summary>
-		public static string persistentDataPath => Path.GetDirectoryName(PlayerPrefs.FilePath);
 
 		/// <summary>OnApplicationQuit on every behaviour, prefs saved, then the host ends its loop.</summary>
 		public static void Quit()
@@ -98,13 +94,10 @@ namespace UnityEngine
 		}
 
 		public static bool HasKey(string key) => Values.ContainsKey(key);
-		public static void DeleteKey(string key) => Values.Remove(key);
 		public static void DeleteAll() => Values.Clear();
 		public static int GetInt(string key, int defaultValue = 0) => Values.TryGetValue(key, out object v) && v is int i ? i : defaultValue;
-		public static float GetFloat(string key, float defaultValue = 0f) => Values.TryGetValue(key, out object v) && v is float f ? f : defaultValue;
 		public static string GetString(string key, string defaultValue = "") => Values.TryGetValue(key, out object v) && v is string s ? s : defaultValue;
 		public static void SetInt(string key, int value) => Values[key] = value;
-		public static void SetFloat(string key, float value) => Values[key] = value;
 		public static void SetString(string key, string value) => Values[key] = value;
 	}
 

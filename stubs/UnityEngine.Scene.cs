@@ -34,14 +34,6 @@ namespace UnityEngine
 		internal Material _sharedMaterial;
 		bool _instanced;
 
-		public bool enabled { get; set; } = true;
-
-		public Material sharedMaterial
-		{
-			get => _sharedMaterial;
-			set { _sharedMaterial = value; _instanced = false; }
-		}
-
 		public Material material
 		{
 			get
@@ -84,13 +76,11 @@ namespace UnityEngine
 		/// <summary>Stand-in only: declares a clip (the first one is the default clip).</summary>
 		public void SetClip(string name, float length)
 		{
-			_states[name] = new AnimationState { name = name, length = length };
+			_states[name] = new AnimationState { length = length };
 			_first = _first ?? name;
 		}
 
 		public AnimationState this[string name] => _states.TryGetValue(name, out AnimationState s) ? s : null;
-
-		public bool isPlaying => _playing != null && _states[_playing].time < _states[_playing].length;
 
 		public bool Play() => _first != null && Play(_first);
 
@@ -116,7 +106,6 @@ namespace UnityEngine
 		internal bool _running;
 		float _start;
 
-		public string name { get; internal set; }
 		public float length { get; internal set; }
 		public float speed { get; set; } = 1f;
 
@@ -135,76 +124,31 @@ namespace UnityEngine
 
 	public sealed class AudioClip : Object
 	{
-		public AudioClip(string name, float length)
+		public AudioClip(string name)
 		{
 			this.name = name;
-			this.length = length;
 		}
-
-		public float length { get; }
 	}
 
 	public enum FFTWindow { Rectangular, Triangle, Hamming, Hanning, Blackman, BlackmanHarris }
 
-	/// <summary>Keeps the play state; time runs in real time at the pitch; the spectrum is silence.</summary>
+	/// <summary>Keeps the settings; plays nothing that anyone reads; the spectrum is silence.</summary>
 	public class AudioSource : Behaviour
 	{
-		bool _playing, _paused;
-		float _offset, _start, _pitch = 1f, _oneShotUntil;
-
 		public AudioClip clip { get; set; }
-		public float volume { get; set; } = 1f;
 		public bool loop { get; set; }
+		public float pitch { get; set; } = 1f;
 
-		public float pitch
-		{
-			get => _pitch;
-			set { _offset = Elapsed; _start = Time.unscaledTime; _pitch = value; }
-		}
-
-		float Elapsed => _offset + (_playing && !_paused ? (Time.unscaledTime - _start) * _pitch : 0f);
-
-		public float time
-		{
-			get => clip == null ? 0f : loop ? Elapsed % clip.length : Math.Min(Elapsed, clip.length);
-			set { _offset = value; _start = Time.unscaledTime; }
-		}
-
-		public bool isPlaying => (_playing && !_paused && clip != null && (loop || Elapsed < clip.length)) || Time.unscaledTime < _oneShotUntil;
-
-		public void Play()
-		{
-			_playing = true;
-			_paused = false;
-			_offset = 0f;
-			_start = Time.unscaledTime;
-		}
-
-		public void Stop()
-		{
-			_playing = _paused = false;
-			_offset = 0f;
-		}
-
-		public void Pause()
-		{
-			_offset = Elapsed;
-			_paused = true;
-		}
-
-		public void UnPause()
-		{
-			_paused = false;
-			_start = Time.unscaledTime;
-		}
-
-		public void PlayOneShot(AudioClip clip, float volumeScale = 1f) =>
-			_oneShotUntil = Math.Max(_oneShotUntil, Time.unscaledTime + clip.length / _pitch);
+		public void Play() { }
+		public void Stop() { }
+		public void Pause() { }
+		public void UnPause() { }
+		public void PlayOneShot(AudioClip clip, float volumeScale = 1f) { }
 
 		public void GetSpectrumData(float[] samples, int channel, FFTWindow window) => Array.Clear(samples);
 	}
 
-	/// <summary>Counts the particles emitted and keeps the play state.</summary>
+	/// <summary>Counts the particles emitted.</summary>
 	public class ParticleSystem : Component
 	{
 		MinMaxGradient _startColor = Color.white;
@@ -226,10 +170,7 @@ namespace UnityEngine
 
 		public MainModule main => new MainModule(this);
 		public int EmittedCount { get; private set; }
-		public bool isPlaying { get; private set; }
 		public void Emit(int count) => EmittedCount += count;
-		public void Play() => isPlaying = true;
-		public void Stop() => isPlaying = false;
 	}
 
 	public enum TextureFormat { RGB24 = 3, RGBA32 = 4 }
@@ -289,8 +230,6 @@ namespace UnityEngine
 						_pixels[(ty * width + tx) * 4 + ch] = from == null ? (ch == 3 ? (byte)255 : (byte)0) : from.Pixel((int)source.x + x, (int)source.y + y, ch);
 				}
 		}
-
-		public void Apply() { }
 
 		/// <summary>A real PNG file of the pixels (RGB for RGB24, else RGBA), top row first.</summary>
 		public byte[] EncodeToPNG()

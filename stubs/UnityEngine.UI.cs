@@ -5,10 +5,9 @@ using UnityEngine.Events;
 
 namespace UnityEngine.UI
 {
-	/// <summary>Base of the drawn UI pieces: a colour.</summary>
+	/// <summary>Base of the drawn UI pieces.</summary>
 	public class Graphic : MonoBehaviour
 	{
-		public virtual Color color { get; set; } = Color.white;
 	}
 
 	public class Text : Graphic

@@ -8,8 +8,6 @@ namespace DiscoDave
     /// </summary>
     public class DiscoAudio : MonoBehaviour
     {
-        private const float MUSIC_LENGTH = 120f;
-        private const float EFFECT_LENGTH = 0.5f;
         /// <summary>
         /// Each combo step raises the combo note's pitch by this much.
         /// </summary>
@@ -35,14 +33,14 @@ namespace DiscoDave
             _music.loop = true;
             _effects = gameObject.AddComponent<AudioSource>();
 
-            _menuMusic = new AudioClip[] { new AudioClip("MenuMusic", MUSIC_LENGTH) };
-            _gameMusic = new AudioClip("GameMusic", MUSIC_LENGTH);
-            _pausedEffect = new AudioClip("Paused", EFFECT_LENGTH);
-            _coinCollect = new AudioClip("CoinCollect", EFFECT_LENGTH);
-            _comboProgress = new AudioClip("ComboProgress", EFFECT_LENGTH);
-            _characterExplosion = new AudioClip("CharacterExplosion", EFFECT_LENGTH);
-            _openingGift = new AudioClip("OpeningGift", EFFECT_LENGTH);
-            _scoreTick = new AudioClip("ScoreTick", EFFECT_LENGTH);
+            _menuMusic = new AudioClip[] { new AudioClip("MenuMusic") };
+            _gameMusic = new AudioClip("GameMusic");
+            _pausedEffect = new AudioClip("Paused");
+            _coinCollect = new AudioClip("CoinCollect");
+            _comboProgress = new AudioClip("ComboProgress");
+            _characterExplosion = new AudioClip("CharacterExplosion");
+            _openingGift = new AudioClip("OpeningGift");
+            _scoreTick = new AudioClip("ScoreTick");
         }
 
         public void PlayMenuMusic(int index)
