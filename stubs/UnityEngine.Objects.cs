@@ -366,7 +366,8 @@ namespace UnityEngine
 		public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
 	}
 
-	/// <summary>Field copying of Instantiate, and Unity's "serialized fields are never null".</summary>
+	/// <summary>Field copying of Instantiate (engine state, and the scripts' serialized fields: the copy's
+	/// other fields start from their initializers, as in Unity), and "serialized fields are never null".</summary>
 	static class Cloner
 	{
 		const BindingFlags Fields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
@@ -386,6 +387,9 @@ namespace UnityEngine
 			return copy;
 		}
 
+		/// <summary>A field of a script that Unity serializes: public or [SerializeField], not [NonSerialized].</summary>
+		static bool Serialized(FieldInfo f) => !f.IsDefined(typeof(NonSerializedAttribute)) && (f.IsPublic || f.IsDefined(typeof(SerializeField)));
+
 		static bool IsEngineBase(Type t) => t == typeof(MonoBehaviour) || t == typeof(Behaviour) || t == typeof(Component) || t == typeof(Transform);
 
 		internal static void CopyFields(Component from, Component to, Dictionary<object, object> map)
@@ -393,7 +397,7 @@ namespace UnityEngine
 			if (from is Behaviour b) ((Behaviour)to)._enabled = b._enabled;
 			for (Type t = from.GetType(); !IsEngineBase(t); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(Fields))
-					if (!f.IsDefined(typeof(NonSerializedAttribute)) && !typeof(Delegate).IsAssignableFrom(f.FieldType))
+					if ((t.Assembly == typeof(Object).Assembly || Serialized(f)) && !typeof(Delegate).IsAssignableFrom(f.FieldType))
 						f.SetValue(to, Copy(f.GetValue(from), map));
 			if (to is Renderer r && r._sharedMaterial != null) r._sharedMaterial = new Material(r._sharedMaterial);
 		}
@@ -436,7 +440,7 @@ namespace UnityEngine
 				foreach (FieldInfo f in t.GetFields(Fields))
 				{
 					Type ft = f.FieldType;
-					if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute)) || f.GetValue(c) != null || !(f.IsPublic || f.IsDefined(typeof(SerializeField)))) continue;
+					if (f.IsInitOnly || !Serialized(f) || f.GetValue(c) != null) continue;
 					if (ft == typeof(string)) f.SetValue(c, "");
 					else if (ft.IsArray) f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
 					else if (ft.IsClass && !ft.IsAbstract && !typeof(Object).IsAssignableFrom(ft) && !typeof(Delegate).IsAssignableFrom(ft)
