@@ -14,7 +14,6 @@ namespace DiscoDave
         /// Price of one lottery draw; new players start with 99 coins, one short of it.
         /// </summary>
         private const int UNLOCK_COINS = 100;
-        private const string HACKER_ID = "Hacker";
 
         private Shop _shop;
         private PlayerProfile _playerProfile;
@@ -87,7 +86,7 @@ namespace DiscoDave
         /// </summary>
         public LotteryExtraction LotteryUnlock()
         {
-            var candidates = _allCharacters.Where(x => x.Id != HACKER_ID).ToArray();
+            var candidates = _allCharacters.Where(x => x.Id != GameCharacters.Hacker.Id).ToArray();
             var character = candidates[UnityEngine.Random.Range(0, candidates.Length)];
             _playerProfile.AddCoins(-UNLOCK_COINS);
             bool isNew = !_playerProfile.HasUnlockedCharacter(character.Id);
