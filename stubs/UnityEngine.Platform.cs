@@ -53,15 +53,6 @@ namespace UnityEngine
 
 		internal static string DefaultPath => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.DoNotVerify), "DiscoDave", "prefs.txt");
 
-		internal static string FilePath
-		{
-			get
-			{
-				if (_values == null) Open(DefaultPath);
-				return _path;
-			}
-		}
-
 		static Dictionary<string, object> Values
 		{
 			get
@@ -88,8 +79,9 @@ namespace UnityEngine
 
 		public static void Save()
 		{
-			Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(FilePath)));
-			File.WriteAllLines(FilePath, Values.Select(kv => (kv.Value is int ? "i" : kv.Value is float ? "f" : "s") + "\t"
+			var values = Values;
+			Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(_path)));
+			File.WriteAllLines(_path, values.Select(kv => (kv.Value is int ? "i" : kv.Value is float ? "f" : "s") + "\t"
 				+ Uri.EscapeDataString(kv.Key) + "\t" + Uri.EscapeDataString(Convert.ToString(kv.Value, CultureInfo.InvariantCulture))));
 		}
 
