@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
@@ -74,7 +75,7 @@ public class HostSession
 
     /// <summary>
     /// The texts of the visible screens (the 3D scene first), one screen a line: name="text" for
-    /// each shown Text, named after its button when it is a button's label.
+    /// each shown Text, named after its button when it is a button's label; then what tap takes.
     /// </summary>
     public string Show()
     {
@@ -91,7 +92,7 @@ public class HostSession
             }
             text.AppendLine();
         }
-        return text.ToString();
+        return text.Append(Taps()).ToString();
     }
 
     /// <summary>
@@ -128,22 +129,23 @@ public class HostSession
     }
 
     /// <summary>
-    /// A UI press on the top screen: its public method NAME (with ARG when it takes a string), or
-    /// the onClick of its Button field NAME when that button is shown and interactable.
+    /// A UI press on the top screen: its Button field NAME or the handler wired to one, when such
+    /// a button is shown and interactable, else its public handler NAME (with ARG when it takes a
+    /// string) that no button stands for.
     /// </summary>
     string Tap(string name, string arg)
     {
         object screen = Top.Screen;
-        var method = screen.GetType().GetMethods().FirstOrDefault(m => m.Name == name && m.GetParameters().Length == (arg == null ? 0 : 1));
-        var field = screen.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-        var button = field?.GetValue(screen) as Button;
-        if (method != null)
-        {
-            method.Invoke(screen, arg == null ? null : new object[] { arg });
-        }
-        else if (button != null && button.interactable && button.gameObject.activeInHierarchy)
+        var wired = Buttons(screen).Where(b => b.Field == name || b.Handler == name).ToArray();
+        var button = wired.Select(b => b.Button).FirstOrDefault(Pressable);
+        var method = Handlers(screen).FirstOrDefault(m => m.Name == name && m.GetParameters().Length == (arg == null ? 0 : 1));
+        if (button != null)
         {
             button.onClick.Invoke();
+        }
+        else if (wired.Length == 0 && method != null)
+        {
+            method.Invoke(screen, arg == null ? null : new object[] { arg });
         }
         else
         {
@@ -151,6 +153,45 @@ public class HostSession
         }
         Wait(FrameTime);
         return string.Empty;
+    }
+
+    /// <summary>
+    /// What tap takes on the top screen now: its shown buttons (with their handlers), then the
+    /// handlers that no button stands for.
+    /// </summary>
+    string Taps()
+    {
+        object screen = Top.Screen;
+        var buttons = Buttons(screen).Where(b => Pressable(b.Button)).Select(b => b.Handler == null ? b.Field : b.Field + " (" + b.Handler + ")");
+        var handlers = Handlers(screen).Select(m => m.GetParameters().Length == 0 ? m.Name : m.Name + " CODE");
+        return "tap: " + string.Join(", ", buttons.Concat(handlers)) + Environment.NewLine;
+    }
+
+    /// <summary>
+    /// The screen's Button fields, each with the handler that the scene wires to it (or null).
+    /// </summary>
+    static (string Field, string Handler, Button Button)[] Buttons(object screen)
+    {
+        return screen.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+            .Where(f => f.FieldType == typeof(Button))
+            .Select(f => (f.Name, SceneBuilder.Handler(screen.GetType(), f.Name), (Button)f.GetValue(screen)))
+            .ToArray();
+    }
+
+    static bool Pressable(Button button)
+    {
+        return button.interactable && button.gameObject.activeInHierarchy;
+    }
+
+    /// <summary>
+    /// The public handlers (...Handler, ChangeLanguage) that no button of the screen stands for.
+    /// </summary>
+    static IEnumerable<MethodInfo> Handlers(object screen)
+    {
+        var wired = Buttons(screen).Select(b => b.Handler).Concat(SceneBuilder.Unwired);
+        return screen.GetType().GetMethods()
+            .Where(m => m.Name.EndsWith("Handler") || m.Name == "ChangeLanguage")
+            .Where(m => !wired.Contains(m.Name));
     }
 
     static Vector3 Direction(string name)

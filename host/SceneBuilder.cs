@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using DiscoDave;
 using FENBENOR;
+using SmartLocalization.Editor;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -14,6 +17,35 @@ public static class SceneBuilder
     const BindingFlags Fields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 
     /// <summary>
+    /// The handlers that the scene gives a screen's button other than by its name (_xButton to
+    /// XButtonHandler).
+    /// </summary>
+    static readonly Dictionary<string, string> Wiring = new Dictionary<string, string>
+    {
+        ["GameOverScreen._giftButton"] = "FreeGiftButtonHandler",
+        ["GameOverScreen._videoButton"] = "RewardedVideoButtonHandler",
+        ["GiftScreen._continueButton"] = "BackButtonHandler",
+    };
+
+    /// <summary>
+    /// Public handlers that the scene gives no button: the gift screen opens its gift itself.
+    /// </summary>
+    public static readonly string[] Unwired = { "OpenGiftButtonHandler" };
+
+    /// <summary>
+    /// The public handler that the scene wires to the screen's Button field, or null (ShopScreen
+    /// wires its own).
+    /// </summary>
+    public static string Handler(Type screen, string button)
+    {
+        if (!Wiring.TryGetValue(screen.Name + "." + button, out string handler))
+        {
+            handler = char.ToUpper(button[1]) + button.Substring(2) + "Handler";
+        }
+        return screen.GetMethod(handler, Type.EmptyTypes) != null ? handler : null;
+    }
+
+    /// <summary>
     /// Builds the whole scene, then activates it as a scene load does: camera, scene, Main (whose
     /// Awake runs here).
     /// </summary>
@@ -24,7 +56,10 @@ public static class SceneBuilder
         camera.AddComponent<Camera>();
         camera.AddComponent<AudioSource>();
         camera.AddComponent<ScreenshotTaker>();
-        Set(Part(camera, typeof(ToneChanger)), "_toneTransitionTime", 0.5f);
+        var toneChanger = Part(camera, typeof(ToneChanger));
+        Set(toneChanger, "_toneTransitionTime", 0.5f);
+        Set(toneChanger, "_normalColor", Color.white);
+        Set(toneChanger, "_tonedColor", new Color(0.3f, 0.3f, 0.3f));
 
         var scene = Root("Scene");
         var environment = Part(Child(scene, "Environment"), typeof(DiscoEnvironment));
@@ -39,6 +74,8 @@ public static class SceneBuilder
         }
         Set(visualizer, "_array", bars);
         Set(visualizer, "_height", 10f);
+        Part(Child(spectrum, "Membrane"), typeof(Membrane));
+        Environment(environment);
         var fpsCounter = Part(Child(scene, "FPSCounter"), typeof(FPSCounter));
         fpsCounter.gameObject.SetActive(false);
 
@@ -55,12 +92,14 @@ public static class SceneBuilder
         Set(game, "_characterPrefab", Prefab(Part(Root("CharacterHolder"), typeof(Character)).gameObject));
         Fill(game, 0);
 
-        // The panels start hidden: the screen stack shows them.
+        // The panels start hidden: the screen stack shows them. Their buttons call the handlers.
         foreach (var field in typeof(Main).GetFields(Fields))
         {
             if (typeof(IScreen).IsAssignableFrom(field.FieldType))
             {
-                ((Component)field.GetValue(game)).gameObject.SetActive(false);
+                var screen = (Component)field.GetValue(game);
+                screen.gameObject.SetActive(false);
+                Wire(screen);
             }
         }
         SceneValues(game, scene);
@@ -71,10 +110,52 @@ public static class SceneBuilder
         return game;
     }
 
+    static void Wire(Component screen)
+    {
+        foreach (var field in screen.GetType().GetFields(Fields).Where(f => f.FieldType == typeof(Button)))
+        {
+            string handler = Handler(screen.GetType(), field.Name);
+            if (handler != null)
+            {
+                var method = screen.GetType().GetMethod(handler, Type.EmptyTypes);
+                ((Button)field.GetValue(screen)).onClick.AddListener(() => method.Invoke(screen, null));
+            }
+        }
+    }
+
+    /// <summary>
+    /// The environment's pieces: in the main set a crowd of dancers and the turning disco ball; in
+    /// the Halloween set the ghost piano and the tomb candles, switched by the theme as one piece.
+    /// </summary>
+    static void Environment(Component environment)
+    {
+        var mainSet = Get<GameObject>(environment, "_mainSet");
+        var crowd = Part(Child(mainSet, "Crowd"), typeof(Crowd)).gameObject;
+        foreach (var dancer in Children(crowd, "Dancer", 3))
+        {
+            dancer.AddComponent<CrowdAnimation>().GetComponent<Animation>().SetClip("Dance", 1f);
+            Child(dancer, "Body").AddComponent<Renderer>();
+        }
+        Part(Child(mainSet, "DiscoBall"), typeof(DiscoBall)).gameObject.AddComponent<RotateScript>();
+
+        var graveyard = Part(Child(Get<GameObject>(environment, "_halloweenSet"), "Graveyard"), typeof(Crowd)).gameObject;
+        var piano = Part(Child(graveyard, "GhostPiano"), typeof(GhostPiano));
+        Set(piano, "_keys", Children(piano.gameObject, "Key", 8));
+        Set(piano, "_keystrokeCurve", new AnimationCurve(new Keyframe(0, 0), new Keyframe(0.5f, 1), new Keyframe(1, 0)));
+        var tomb = Part(Child(graveyard, "TombParticles"), typeof(TombParticles));
+        Set(tomb, "_candlelights", Children(tomb.gameObject, "Candle", 6).Select(c => c.AddComponent<ParticleSystem>()).ToArray());
+    }
+
+    static GameObject[] Children(GameObject parent, string name, int count)
+    {
+        return Enumerable.Range(0, count).Select(i => Child(parent, name + i)).ToArray();
+    }
+
     /// <summary>
     /// The scene values that the code needs above zero, the logo in the 3D scene (it slides out
-    /// after the menu hides), the selection's item prefab, and the texts that TextLocalizer
-    /// relocalizes.
+    /// to its hidden anchor after the menu hides) sized to the screen, the play button's
+    /// localized label, the Hack screen's typed message, the selection's item prefab, and the
+    /// texts that TextLocalizer relocalizes.
     /// </summary>
     static void SceneValues(Main game, GameObject scene)
     {
@@ -82,6 +163,12 @@ public static class SceneBuilder
         var logo = Get<LogoAnimation>(menu, "_logoAnimation");
         logo.transform.SetParent(scene.transform, false);
         Set(logo, "_speed", 2f);
+        Get<Transform>(logo, "_logoHidden").localPosition = new Vector3(0, 10, 0);
+        Get<Transform>(logo, "_logo").gameObject.AddComponent<ScreenSizeScaler>();
+        Child(Get<GameObject>(menu, "_playButton"), "Label").AddComponent<LocalizedText>().localizedKey = "PLAY";
+        var message = Child(Get<HackScreen>(game, "_hackPanel").gameObject, "Message").AddComponent<Text>();
+        message.text = GameCharacters.Hacker.Description;
+        message.gameObject.AddComponent<TypewriterEffect>();
         Set(Get<ReviveScreen>(game, "_revivePanel"), "_reviveTime", 5);
         Get<Animation>(Get<GiftScreen>(game, "_giftPanel"), "_giftAnimation").SetClip("Take 001", 2f);
         Get<Animation>(Get<RewardedVideoScreen>(game, "_rewardedVideoPanel"), "_giftAnimation").SetClip("Take 001", 2f);

@@ -160,8 +160,9 @@ public class JobTests
         Move(session, Safe, "back");
         Assert.Equal(Screens.Pause, session.Top.Id);
         Assert.Equal(0, Time.timeScale);
-        session.Run("tap ResumeButtonHandler");
+        session.Run("tap _resumeButton");
         Assert.Contains("_countdownText=\"3\"", session.Show());
+        Assert.StartsWith("nothing to tap: ResumeButtonHandler", session.Run("tap ResumeButtonHandler"));
         session.Wait(2);
         Assert.Equal(Screens.Gameplay, session.Top.Id);
         Assert.Equal(1, Time.timeScale);
@@ -233,8 +234,9 @@ public class JobTests
     public void AHundredCoinsDrawACharacterThatTheSelectionShowsUnlocked()
     {
         string prefs = Path.GetTempFileName();
-        var session = ToGameOver(Play(prefs: prefs));
+        var session = Play(prefs: prefs);
         Profile.AddCoins(1);
+        ToGameOver(session);
         session.Run("tap UnlockButtonHandler");
         string shown = session.Show();
         var drawn = GameCharacters.All.Single(c => shown.Contains(Quoted("_characterName", c.Name.Replace("\n", " "))));
@@ -376,6 +378,7 @@ public class JobTests
         Move(session, Safe);
         ToGameOver(session).Run("tap FreeGiftButtonHandler");
         int coins = Profile.Coins;
+        session.Wait(3);
         session.Run("tap BackButtonHandler");
         session.Run("back");
         Assert.True(EngineHost.QuitRequested);
