@@ -136,7 +136,7 @@ public class HostSession
     string Tap(string name, string arg)
     {
         object screen = Top.Screen;
-        var wired = Buttons(screen).Where(b => b.Field == name || b.Handler == name).ToArray();
+        var wired = SceneBuilder.Buttons(screen).Where(b => b.Field == name || b.Handler == name).ToArray();
         var button = wired.Select(b => b.Button).FirstOrDefault(Pressable);
         var method = Handlers(screen).FirstOrDefault(m => m.Name == name && m.GetParameters().Length == (arg == null ? 0 : 1));
         if (button != null)
@@ -162,20 +162,9 @@ public class HostSession
     string Taps()
     {
         object screen = Top.Screen;
-        var buttons = Buttons(screen).Where(b => Pressable(b.Button)).Select(b => b.Handler == null ? b.Field : b.Field + " (" + b.Handler + ")");
+        var buttons = SceneBuilder.Buttons(screen).Where(b => Pressable(b.Button)).Select(b => b.Handler == null ? b.Field : b.Field + " (" + b.Handler + ")");
         var handlers = Handlers(screen).Select(m => m.GetParameters().Length == 0 ? m.Name : m.Name + " CODE");
         return "tap: " + string.Join(", ", buttons.Concat(handlers)) + Environment.NewLine;
-    }
-
-    /// <summary>
-    /// The screen's Button fields, each with the handler that the scene wires to it (or null).
-    /// </summary>
-    static (string Field, string Handler, Button Button)[] Buttons(object screen)
-    {
-        return screen.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
-            .Where(f => f.FieldType == typeof(Button))
-            .Select(f => (f.Name, SceneBuilder.Handler(screen.GetType(), f.Name), (Button)f.GetValue(screen)))
-            .ToArray();
     }
 
     static bool Pressable(Button button)
@@ -188,7 +177,7 @@ public class HostSession
     /// </summary>
     static IEnumerable<MethodInfo> Handlers(object screen)
     {
-        var wired = Buttons(screen).Select(b => b.Handler).Concat(SceneBuilder.Unwired);
+        var wired = SceneBuilder.Buttons(screen).Select(b => b.Handler).Concat(SceneBuilder.Unwired);
         return screen.GetType().GetMethods()
             .Where(m => m.Name.EndsWith("Handler") || m.Name == "ChangeLanguage")
             .Where(m => !wired.Contains(m.Name));

@@ -36,7 +36,7 @@ public static class SceneBuilder
     /// The public handler that the scene wires to the screen's Button field, or null (ShopScreen
     /// wires its own).
     /// </summary>
-    public static string Handler(Type screen, string button)
+    static string Handler(Type screen, string button)
     {
         if (!Wiring.TryGetValue(screen.Name + "." + button, out string handler))
         {
@@ -112,15 +112,22 @@ public static class SceneBuilder
 
     static void Wire(Component screen)
     {
-        foreach (var field in screen.GetType().GetFields(Fields).Where(f => f.FieldType == typeof(Button)))
+        foreach (var button in Buttons(screen).Where(b => b.Handler != null))
         {
-            string handler = Handler(screen.GetType(), field.Name);
-            if (handler != null)
-            {
-                var method = screen.GetType().GetMethod(handler, Type.EmptyTypes);
-                ((Button)field.GetValue(screen)).onClick.AddListener(() => method.Invoke(screen, null));
-            }
+            var method = screen.GetType().GetMethod(button.Handler, Type.EmptyTypes);
+            button.Button.onClick.AddListener(() => method.Invoke(screen, null));
         }
+    }
+
+    /// <summary>
+    /// The screen's Button fields, each with the handler that the scene wires to it (or null).
+    /// </summary>
+    public static (string Field, string Handler, Button Button)[] Buttons(object screen)
+    {
+        return screen.GetType().GetFields(Fields)
+            .Where(f => f.FieldType == typeof(Button))
+            .Select(f => (f.Name, Handler(screen.GetType(), f.Name), (Button)f.GetValue(screen)))
+            .ToArray();
     }
 
     /// <summary>
