@@ -12,7 +12,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// One run of the game: a fresh world with the scene built, driven by the commands of the host
-/// table (DESIGN.md, "The host"). Tests drive it too.
+/// table (README). Tests drive it too.
 /// </summary>
 public class HostSession
 {

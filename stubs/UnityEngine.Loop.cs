@@ -232,13 +232,12 @@ namespace UnityEngine
 	public class YieldInstruction { }
 
 	/// <summary>A running coroutine; yields: null (next frame), WaitForSeconds (scaled time),
-	/// WaitForSecondsRealtime and other CustomYieldInstructions, WaitForEndOfFrame, a Coroutine or an IEnumerator (nested).</summary>
+	/// WaitForSecondsRealtime and other CustomYieldInstructions, WaitForEndOfFrame.</summary>
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal readonly MonoBehaviour Owner;
 		internal readonly IEnumerator Routine;
 		internal bool Done;
-		Coroutine _waiter;
 		object _wait;
 		int _frame;
 		double _until;
@@ -265,32 +264,20 @@ namespace UnityEngine
 			{
 				case WaitForSeconds _: return Time.time >= _until;
 				case CustomYieldInstruction c: return !c.keepWaiting;
-				case Coroutine _: return false;
 				default: return true;
 			}
 		}
 
 		internal void Step()
 		{
-			while (!Done)
+			if (!Routine.MoveNext())
 			{
-				if (!Routine.MoveNext())
-				{
-					Stop();
-					if (_waiter != null && !_waiter.Done) _waiter.Step();
-					return;
-				}
-				_wait = Routine.Current;
-				_frame = Time.frameCount;
-				if (_wait is WaitForSeconds w) _until = Time.time + w.m_Seconds;
-				else if (_wait is IEnumerator e && !(_wait is CustomYieldInstruction)) _wait = Owner.StartCoroutine(e);
-				if (!(_wait is Coroutine inner)) return;
-				if (!inner.Done)
-				{
-					inner._waiter = this;
-					return;
-				}
+				Stop();
+				return;
 			}
+			_wait = Routine.Current;
+			_frame = Time.frameCount;
+			if (_wait is WaitForSeconds w) _until = Time.time + w.m_Seconds;
 		}
 	}
 

@@ -45,7 +45,7 @@ namespace UnityEngine
 		public const int SystemSetting = -2;
 	}
 
-	/// <summary>Int, float and string values kept in one text file (a line: kind, key, value; escaped).</summary>
+	/// <summary>Int and string values kept in one text file (a line: kind, key, value; escaped).</summary>
 	public static class PlayerPrefs
 	{
 		static Dictionary<string, object> _values;
@@ -72,8 +72,7 @@ namespace UnityEngine
 				string[] p = line.Split('\t');
 				if (p.Length != 3) continue;
 				string value = Uri.UnescapeDataString(p[2]);
-				_values[Uri.UnescapeDataString(p[1])] = p[0] == "i" ? int.Parse(value, CultureInfo.InvariantCulture)
-					: p[0] == "f" ? float.Parse(value, CultureInfo.InvariantCulture) : (object)value;
+				_values[Uri.UnescapeDataString(p[1])] = p[0] == "i" ? int.Parse(value, CultureInfo.InvariantCulture) : (object)value;
 			}
 		}
 
@@ -81,7 +80,7 @@ namespace UnityEngine
 		{
 			var values = Values;
 			Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(_path)));
-			File.WriteAllLines(_path, values.Select(kv => (kv.Value is int ? "i" : kv.Value is float ? "f" : "s") + "\t"
+			File.WriteAllLines(_path, values.Select(kv => (kv.Value is int ? "i" : "s") + "\t"
 				+ Uri.EscapeDataString(kv.Key) + "\t" + Uri.EscapeDataString(Convert.ToString(kv.Value, CultureInfo.InvariantCulture))));
 		}
 

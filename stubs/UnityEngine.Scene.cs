@@ -107,12 +107,11 @@ namespace UnityEngine
 		float _start;
 
 		public float length { get; internal set; }
-		public float speed { get; set; } = 1f;
 
 		public float time
 		{
-			get => _running ? Math.Min((Time.time - _start) * speed, length) : 0f;
-			set => _start = Time.time - value / speed;
+			get => _running ? Math.Min(Time.time - _start, length) : 0f;
+			set => _start = Time.time - value;
 		}
 
 		internal void Start()
@@ -148,7 +147,7 @@ namespace UnityEngine
 		public void GetSpectrumData(float[] samples, int channel, FFTWindow window) => Array.Clear(samples);
 	}
 
-	/// <summary>Counts the particles emitted.</summary>
+	/// <summary>Keeps the start colour; emits nothing that anyone sees.</summary>
 	public class ParticleSystem : Component
 	{
 		MinMaxGradient _startColor = Color.white;
@@ -169,11 +168,10 @@ namespace UnityEngine
 		}
 
 		public MainModule main => new MainModule(this);
-		public int EmittedCount { get; private set; }
-		public void Emit(int count) => EmittedCount += count;
+		public void Emit(int count) { }
 	}
 
-	public enum TextureFormat { RGB24 = 3, RGBA32 = 4 }
+	public enum TextureFormat { RGB24 = 3 }
 
 	/// <summary>A picture of RGBA bytes, row 0 at the bottom.</summary>
 	public class Texture : Object
@@ -210,12 +208,7 @@ namespace UnityEngine
 
 	public class Texture2D : Texture
 	{
-		readonly TextureFormat _format;
-
-		public Texture2D(int width, int height, TextureFormat textureFormat, bool mipChain) : base(width, height)
-		{
-			_format = textureFormat;
-		}
+		public Texture2D(int width, int height, TextureFormat textureFormat, bool mipChain) : base(width, height) { }
 
 		/// <summary>Copies a rectangle of the active render texture (or the blank screen) to (destX, destY).</summary>
 		public void ReadPixels(Rect source, int destX, int destY)
@@ -231,10 +224,10 @@ namespace UnityEngine
 				}
 		}
 
-		/// <summary>A real PNG file of the pixels (RGB for RGB24, else RGBA), top row first.</summary>
+		/// <summary>A real PNG file of the pixels (RGB), top row first.</summary>
 		public byte[] EncodeToPNG()
 		{
-			int channels = _format == TextureFormat.RGB24 ? 3 : 4;
+			const int channels = 3;
 			var data = new MemoryStream();
 			using (var z = new ZLibStream(data, CompressionLevel.Fastest, true))
 			{
@@ -252,7 +245,7 @@ namespace UnityEngine
 			BigEndian(header, 0, width);
 			BigEndian(header, 4, height);
 			header[8] = 8;
-			header[9] = (byte)(channels == 3 ? 2 : 6);
+			header[9] = 2;
 			Chunk(png, "IHDR", header);
 			Chunk(png, "IDAT", data.ToArray());
 			Chunk(png, "IEND", new byte[0]);

@@ -160,6 +160,8 @@ public class JobTests
         Move(session, Safe, "back");
         Assert.Equal(Screens.Pause, session.Top.Id);
         Assert.Equal(0, Time.timeScale);
+        // At this moment (t + 3) - t is 3.0000002 in floats: the countdown still starts at 3.
+        session.Wait(1.8f);
         session.Run("tap _resumeButton");
         Assert.Contains("_countdownText=\"3\"", session.Show());
         Assert.StartsWith("nothing to tap: ResumeButtonHandler", session.Run("tap ResumeButtonHandler"));
@@ -286,6 +288,12 @@ public class JobTests
         Assert.Contains("_coinButton=\"$0.99\" _adsButton=\"$0.99\"", session.Show());
         session.Run("tap _restoreButton");
         Assert.Contains("_message=\"PURCHASES RESTORED\"", session.Show());
+
+        // An owned product's button is hidden before its label is set: the shop still configures the rest.
+        StoreStandIn.ApproveNextPurchase();
+        Assert.DoesNotContain("error:", session.Run("tap _adsButton"));
+        Assert.Contains("_shopPanel: _coinButton=\"$0.99\"\n", session.Show());
+        Assert.True(GameObject.Find("_purchasedAds").activeInHierarchy);
     }
 
     [Fact]

@@ -85,9 +85,9 @@ namespace DiscoDave
             while (currentTime < finalTime)
             {
                 var toTime = currentTime + 1.0f;
-                // Each step is one counted second. With finalTime - currentTime = 3.0, CeilToInt
-                // gives 3.
-                var secondsLeft = Mathf.CeilToInt(finalTime - currentTime);
+                // Each step is one counted second. finalTime - currentTime is 3.0 give or take a
+                // float's error (3.0000002), so it is rounded, not ceiled, to show 3.
+                var secondsLeft = Mathf.RoundToInt(finalTime - currentTime);
                 _countdownText.text = secondsLeft == 0 ? string.Empty : "" + secondsLeft;
 
                 _audio.PlayScoreTick(1);

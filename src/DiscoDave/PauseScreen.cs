@@ -95,7 +95,7 @@ namespace DiscoDave
             while (currentTime < finalTime)
             {
                 var toTime = currentTime + 1.0f;
-                var secondsLeft = Mathf.CeilToInt(finalTime - currentTime);
+                var secondsLeft = Mathf.RoundToInt(finalTime - currentTime);
                 _countdownText.text = secondsLeft == 0 ? string.Empty : "" + secondsLeft;
 
 

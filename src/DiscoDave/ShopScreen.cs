@@ -82,7 +82,7 @@ namespace DiscoDave
 
             // Shows the localized price when the product can be bought, otherwise the LOCKED text.
             var txt = meta.AvailableToPurchase ? meta.CurrencyPrice : _localizer.Get(LOCKED);
-            button.GetComponentInChildren<Text>().text = txt;
+            button.GetComponentInChildren<Text>(true).text = txt;
 
             alternativeMessage.gameObject.SetActive(alreadyBought);
         }

@@ -2,14 +2,14 @@ using UnityEngine;
 
 namespace FENBENOR
 {
-    /// <summary>
-    /// Writes each message to the Unity console.
-    /// </summary>
-    public class ConsoleLogger : ILogger
-    {
-        public void Log(string message)
-        {
-            Debug.Log(message);
-        }
-    }
+	/// <summary>
+	/// Writes each message to the Unity console.
+	/// </summary>
+	public class ConsoleLogger : ILogger
+	{
+		public void Log(string message)
+		{
+			Debug.Log(message);
+		}
+	}
 }
