@@ -19,6 +19,12 @@ public class TypewriterEffect : MonoBehaviour
         StartCoroutine(TypeLetters());
     }
 
+    private void OnDisable()
+    {
+        // Disabling stops the typing, so the full string is put back for the next enable.
+        textField.text = text;
+    }
+
     private IEnumerator TypeLetters()
     {
         textField.text = string.Empty;

@@ -151,6 +151,17 @@ public class JobTests
         Assert.True(Profile.HasUnlockedCharacter(GameCharacters.Hacker.Id));
         session.Run("tap ResumeButtonHandler");
         Assert.EndsWith("top: Gameplay", Move(session, Safe, "wait 2"));
+
+        // Shown again after it was hidden mid-typing: the whole message is typed and it resumes.
+        Profile.FoundHack = false;
+        foreach (var key in new[] { "right", "right", "left", "left", "right", "right", "left" })
+        {
+            Move(session, Safe, key);
+        }
+        session.Wait(7);
+        Assert.Contains(Quoted("Message", GameCharacters.Hacker.Description.Replace('\n', ' ')), session.Show());
+        session.Run("tap ResumeButtonHandler");
+        Assert.EndsWith("top: Gameplay", Move(session, Safe, "wait 2"));
     }
 
     [Fact]

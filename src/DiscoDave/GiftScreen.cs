@@ -146,6 +146,7 @@ namespace DiscoDave
                 elapsed += Time.deltaTime;
                 yield return null;
             }
+            _giftCoins.text = (_coinsAnimCurve.Evaluate(1f) * coins).ToString("F0");
             _audio.PlayCoinCollect();
             // The profile label catches up only after the count ends, so the two numbers don't
             // disagree mid-tween.

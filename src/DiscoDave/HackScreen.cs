@@ -62,6 +62,8 @@ namespace DiscoDave
         public void BecameVisible()
         {
             gameObject.SetActive(true);
+            _resumeButton.gameObject.SetActive(true);
+            _countdownText.gameObject.SetActive(false);
         }
 
         public void BecameHidden()
@@ -102,8 +104,7 @@ namespace DiscoDave
         }
 
         /// <summary>
-        /// Stopping the countdown leaves the countdown text showing, because BecameVisible here
-        /// only activates the root object.
+        /// Stops a running countdown and restores the resume button.
         /// </summary>
         public void CancelResuming()
         {

@@ -70,6 +70,7 @@ namespace DiscoDave
                 t += Time.deltaTime * _speed;
                 yield return null;
             }
+            obj.position = to;
             obj.gameObject.SetActive(!hide);
         }
     }

@@ -47,6 +47,7 @@ namespace DiscoDave
 				Destroy(rt);
 
 				byte[] bytes = img.EncodeToPNG();
+				Destroy(img);
 
 				// The file-time suffix keeps repeated shots from overwriting each other. The
 				// relative path lands in the working directory.

@@ -19,10 +19,11 @@ namespace DiscoDave
 
         public static TutorialEvent Translatate(CharacterEvent cevent)
         {
-            TutorialEvent evnt = TutorialEvents.Empty;
-            // TryGetValue overwrites the output with default on a miss, so a miss yields a default
-            // event rather than Empty.
-            _characterEvents.TryGetValue(cevent, out evnt);
+            TutorialEvent evnt;
+            // TryGetValue overwrites the output with default on a miss, so a miss is given Empty
+            // after it.
+            if (!_characterEvents.TryGetValue(cevent, out evnt))
+                evnt = TutorialEvents.Empty;
             return evnt;
         }
     }

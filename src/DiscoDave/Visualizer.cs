@@ -21,7 +21,7 @@ namespace DiscoDave
 
         private void Awake ()
         {
-            _color = Color.white;
+            _color = _toColor = Color.white;
 
             _mats = new Material[_array.Length];
             for (int i = 0; i < _mats.Length; i++)
@@ -70,6 +70,7 @@ namespace DiscoDave
         public void SetColor(Color color)
         {
             _color = color;
+            _toColor = color;
         }
 
         public void Highlight()
@@ -80,17 +81,16 @@ namespace DiscoDave
         private System.Collections.IEnumerator HighlightCoroutine()
         {
             var fromColor = new Color(1f, 1f, 1f, 0.8f);            
-            // The target colour is copied first because SetColor overwrites _color on every frame
-            // of the flash. The flash goes from near-white at 0.8 alpha back to that colour over
-            // 0.4 s of unscaled time.
-            _toColor = new Color(_color.r, _color.g, _color.b, _color.a);
+            // The flash goes from near-white at 0.8 alpha back to _toColor, the colour last set,
+            // over 0.4 s of unscaled time. It writes _color alone, so a flash started during
+            // another, or a colour set during one, still ends on the set colour.
 
             float burstTime = 0.4f;
             float t = 0;
             while (t < 1)
             {
                 t = Mathf.Clamp01(t + Time.unscaledDeltaTime / burstTime);
-                SetColor(Color.Lerp(fromColor, _toColor, _burstCurve.Evaluate(t)));
+                _color = Color.Lerp(fromColor, _toColor, _burstCurve.Evaluate(t));
                 yield return null;
             }
         }
