@@ -109,6 +109,7 @@ namespace DiscoDave
                 elapsed += Time.deltaTime;
                 yield return null;
             }
+            _giftCoins.text = (_coinsAnimCurve.Evaluate(1f) * coins).ToString("F0");
             _audio.PlayCoinCollect();
             UpdateProfileCoins();
             _uiActivator.SetActive(TO_SHOW_AFTER_ANIMATION, true);
