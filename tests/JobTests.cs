@@ -142,19 +142,20 @@ public class JobTests
     public void TheHiddenSwipeSequenceOpensHackAndUnlocksTheSecretCharacter()
     {
         var session = Play();
-        foreach (var key in new[] { "right", "right", "left", "left", "right", "right" })
+        var sequence = new[] { "right", "right", "left", "left", "right", "right", "left" };
+        foreach (var key in sequence.Take(6))
         {
             Assert.EndsWith("top: Gameplay", Move(session, Safe, key));
         }
         Assert.False(Profile.HasUnlockedCharacter(GameCharacters.Hacker.Id));
-        Assert.EndsWith("top: Hack", Move(session, Safe, "left"));
+        Assert.EndsWith("top: Hack", Move(session, Safe, sequence[6]));
         Assert.True(Profile.HasUnlockedCharacter(GameCharacters.Hacker.Id));
         session.Run("tap ResumeButtonHandler");
         Assert.EndsWith("top: Gameplay", Move(session, Safe, "wait 2"));
 
         // Shown again after it was hidden mid-typing: the whole message is typed and it resumes.
         Profile.FoundHack = false;
-        foreach (var key in new[] { "right", "right", "left", "left", "right", "right", "left" })
+        foreach (var key in sequence)
         {
             Move(session, Safe, key);
         }
