@@ -40,7 +40,7 @@ namespace DiscoDave {
     	/// services and the purchase handler created here.
     	/// </summary>
     	public void Init() {
-            IOC.InjectDependeciesInto(this);
+            IOC.InjectDependenciesInto(this);
 
             // The delegate is stored once so the same instance can be added to and removed from
             // the shop event.

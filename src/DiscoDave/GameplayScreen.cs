@@ -69,7 +69,7 @@ namespace DiscoDave
 
         public void Init()
         {
-            IOC.InjectDependeciesInto(this);
+            IOC.InjectDependenciesInto(this);
             var ids = new IdSource();
             _swipeSource = new MultipleSwipeSources(new KeyboardSwipe(ids),
                 MouseSwipe.ResolutionIndependent(ids, SWIPE_MIN_INCHES));
@@ -160,7 +160,7 @@ namespace DiscoDave
 
         void RelayCharacterEvent(GameStatus status)
         {
-            _tutorial.Consume(TutorialEventTranslator.Translatate(status.CharacterEvent));
+            _tutorial.Consume(TutorialEventTranslator.Translate(status.CharacterEvent));
         }
 
         void ShowCoins(GameStatus status)

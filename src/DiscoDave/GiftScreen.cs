@@ -70,7 +70,7 @@ namespace DiscoDave
         /// </summary>
         public void Init()
         {
-            IOC.InjectDependeciesInto(this);
+            IOC.InjectDependenciesInto(this);
             _visible = new UIGroupState();
             _visible.Enables(gameObject, _giftPanel, _canvas3DCamera);
             _visible.Disables(_giftCoins.gameObject, _messageText.gameObject, _continueButton.gameObject);

@@ -7,7 +7,7 @@ namespace DiscoDave
     /// </summary>
     public static class IOC
     {
-        public static void InjectDependeciesInto(object target)
+        public static void InjectDependenciesInto(object target)
         {
             AtlasExtensions.Inject(target);
         }

@@ -27,7 +27,7 @@ namespace DiscoDave
 
         public void Init()
         {
-            IOC.InjectDependeciesInto(this);
+            IOC.InjectDependenciesInto(this);
             // The keys must match the locale codes passed to ChangeLanguage. A code missing here
             // throws in LanguageChanged.
             _languages = new Dictionary<string, string>();

@@ -37,7 +37,7 @@ namespace DiscoDave
 
         public void Init()
         {
-            IOC.InjectDependeciesInto(this);
+            IOC.InjectDependenciesInto(this);
             _toneChanger = Camera.main.GetComponent<ToneChanger>();
         }
 

@@ -63,7 +63,7 @@ namespace DiscoDave
 
         public void Init()
         {
-            IOC.InjectDependeciesInto(this);
+            IOC.InjectDependenciesInto(this);
 
             _uiActivator = new GroupsActivator();
             _uiActivator.AddGroup(SHOW_WHEN_VISIBLE, gameObject, _giftPanel, _canvas3DCamera);

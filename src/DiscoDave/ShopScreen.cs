@@ -50,7 +50,7 @@ namespace DiscoDave
 
         public void Init()
         {
-            IOC.InjectDependeciesInto(this);
+            IOC.InjectDependenciesInto(this);
             _adsButton.onClick.AddListener(BuyAdsRemove);
             _coinButton.onClick.AddListener(BuyCoinMultiplier);
             _restoreButton.onClick.AddListener(RestorePurchases);

@@ -15,7 +15,7 @@ namespace DiscoDave
 
         public void Init()
         {
-            IOC.InjectDependeciesInto(this);
+            IOC.InjectDependenciesInto(this);
         }
 
         public void AddedToStack(ScreenParams paramz)

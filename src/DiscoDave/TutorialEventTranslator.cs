@@ -17,7 +17,7 @@ namespace DiscoDave
             _characterEvents.Add(CharacterEvent.DaveMoved, TutorialEvents.DaveMoved);
         }
 
-        public static TutorialEvent Translatate(CharacterEvent cevent)
+        public static TutorialEvent Translate(CharacterEvent cevent)
         {
             TutorialEvent evnt;
             // TryGetValue overwrites the output with default on a miss, so a miss is given Empty
