@@ -23,10 +23,10 @@ namespace DiscoDave
         public bool CanRateUs()
         {
             bool noRateUsYet = !_playerProfile.RatedUs;
-            bool maxScore = _playerProfile.GetHighscore() >= _minimumHighscoreForShow;
+            bool enoughHighscore = _playerProfile.GetHighscore() >= _minimumHighscoreForShow;
             bool newHighscore = _playerProfile.GetScore() >= _playerProfile.GetHighscore();
 
-            return noRateUsYet && maxScore && newHighscore;
+            return noRateUsYet && enoughHighscore && newHighscore;
         }
 
         /// <summary>

@@ -212,12 +212,12 @@ namespace DiscoDave
 		private void HandleTileInteraction(GameObject other)
 		{
 			Tile tile = other.GetComponent<Tile>();
-			int coloredTileIndex = tile.ColorIndex;
-			int charTileIndex = _character.BoardColorIndex;
+			int tileColorIndex = tile.ColorIndex;
+			int characterColorIndex = _character.BoardColorIndex;
 
 			_gameStatus.PreviousScore = _gameStatus.Score;
 
-			bool comboContinued = _board.UpdateHit(tile, coloredTileIndex);
+			bool comboContinued = _board.UpdateHit(tile, tileColorIndex);
 
 			if (comboContinued) {
 				_audio.PlayComboProgress();
@@ -230,7 +230,7 @@ namespace DiscoDave
 				_character.DecreaseComboRoll();
 
 				// checks if there are at least 2 different colors in a combo
-				if (coloredTileIndex != charTileIndex) {
+				if (tileColorIndex != characterColorIndex) {
 					_gameStatus.ComboCount++;
 					// Combo bonus is the square, so a combo of 3 adds 9.
 					_gameStatus.Score += _gameStatus.Combo * _gameStatus.Combo;
@@ -257,7 +257,7 @@ namespace DiscoDave
 			}
 
 			// In god mode a same-colour landing is handled as a normal landing.
-			if (coloredTileIndex == charTileIndex && !_isGodMode) {
+			if (tileColorIndex == characterColorIndex && !_isGodMode) {
 				_gameStatus.PlayLength =
 					Time.unscaledTime - _playTimeStart;
 
@@ -285,7 +285,7 @@ namespace DiscoDave
 				return;
 			}
 
-			_character.ChangeColor(coloredTileIndex,
+			_character.ChangeColor(tileColorIndex,
 				_board.GetComboColorIndex(), Color.white);
 
 			_board.PlaceCoin(tile);

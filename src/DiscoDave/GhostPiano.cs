@@ -50,8 +50,8 @@ namespace DiscoDave
             {
                 // Curve output is scaled to degrees. A curve value of 1 tilts the key 5° past
                 // rest.
-                var tileRotation = Quaternion.Euler(_keystrokeCurve.Evaluate(t) * 5f, 0f, 0f);
-                target.transform.localRotation = tileRotation * Quaternion.Euler(270, 0, 0);
+                var keyRotation = Quaternion.Euler(_keystrokeCurve.Evaluate(t) * 5f, 0f, 0f);
+                target.transform.localRotation = keyRotation * Quaternion.Euler(270, 0, 0);
                 t += Time.deltaTime / timeSpan;
                 yield return new WaitForEndOfFrame();
             }

@@ -106,16 +106,16 @@ namespace DiscoDave
         {
             ButtonHacks.ExecAtEndOfFrame(_coroutines, DisableUIDuringAnimation);
 
-            FreeGiftStatus freeDiscount = _freeGifter.ConsumeFreeGift();
+            FreeGiftStatus freeGift = _freeGifter.ConsumeFreeGift();
 
-            _playerProfile.AddCoins(freeDiscount.Coins);
+            _playerProfile.AddCoins(freeGift.Coins);
             _giftAnimation.Play(ANIM_NAME);
 
             // Timing comes from the clip length. For a 5 s clip the counter starts at 2 s and runs
             // 2 s, and the UI unlocks at 4 s.
             var animLength = _giftAnimation[ANIM_NAME].length;
 
-            StartCoroutine(AnimCoins(freeDiscount.Coins, animLength * 0.4f, 2));
+            StartCoroutine(AnimCoins(freeGift.Coins, animLength * 0.4f, 2));
             StartCoroutine(EnableUIAfterAnimation(animLength * 0.4f + 2));
         }
 

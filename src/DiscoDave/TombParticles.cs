@@ -14,8 +14,8 @@ namespace DiscoDave
             }
             // All candles are lit again, then 1 to 7 random picks go out. Repeated picks can leave
             // more candles lit.
-            int r = Random.Range(1, 8);
-            for (int i = 0; i < r; i++)
+            int candlesOut = Random.Range(1, 8);
+            for (int i = 0; i < candlesOut; i++)
             {
                 int j = Random.Range(0, _candlelights.Length);
                 _candlelights[j].gameObject.SetActive(false);

@@ -17,9 +17,9 @@ namespace SmartLocalization.Editor
         {
             textObject = GetComponent<Text>();
 
-            var recognizer = LanguageManager.Instance;
-            recognizer.OnChangeLanguage += OnChangeLanguage;
-            OnChangeLanguage(recognizer);
+            var languageManager = LanguageManager.Instance;
+            languageManager.OnChangeLanguage += OnChangeLanguage;
+            OnChangeLanguage(languageManager);
         }
 
         private void OnDestroy()
