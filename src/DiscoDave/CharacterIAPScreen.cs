@@ -55,7 +55,7 @@ namespace DiscoDave {
         /// </summary>
         private ScrollItem BuildScrollItem(CharacterDef characterData) {
             var characterPrefab = Resources.Load(characterData.PrefabPath) as GameObject;
-            var characterInst = GameObject.Instantiate(characterPrefab) as GameObject;
+            var characterInst = GameObject.Instantiate(characterPrefab);
             var componentWrapper = GameObject.Instantiate(_characterItemComponentPrefab.gameObject);
             var uiCharacter = componentWrapper.GetComponent<UICharacterWrapper>();
             uiCharacter.Init(characterInst);

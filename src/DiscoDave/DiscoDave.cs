@@ -237,7 +237,7 @@ namespace DiscoDave
 		{
 			var deviceInfo = new AndroidNoPermissionDeviceInfo();
 			string deviceId = deviceInfo.DeviceId();
-			IAnalytics analytics = _buildConfig.EnableAnalytics ? (IAnalytics)new UnityAnalytics(deviceId) : new EmptyAnalytics();
+			IAnalytics analytics = _buildConfig.EnableAnalytics ? new UnityAnalytics(deviceId) : new EmptyAnalytics();
 			AtlasExtensions.RegisterSingleton<IAnalytics>(analytics);
 		}
 

@@ -41,8 +41,7 @@ namespace DiscoDave
             var minCoins = _minCoins/10;
             // The +1 is needed because Random.Range on ints excludes the upper bound.
             var maxCoins = _maxCoins/10 + 1;
-            var coins = UnityEngine.Random.Range(minCoins, maxCoins);
-            return coins*10;
+            return UnityEngine.Random.Range(minCoins, maxCoins)*10;
         }
 
         public FreeGiftStatus GetGiftStatus() {

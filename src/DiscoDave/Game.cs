@@ -193,8 +193,7 @@ namespace DiscoDave
 
 		public float TriggerComboHint()
 		{
-			var delay = _board.HighlightComboIndicator();
-			return delay;
+			return _board.HighlightComboIndicator();
 		}
 
 		#endregion

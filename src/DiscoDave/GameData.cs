@@ -29,13 +29,11 @@ namespace DiscoDave
         /// </summary>
         public GameObject PrefabForCharacter(CharacterDef character)
         {
-            var prefab = Resources.Load(character.PrefabPath);
-            return prefab as GameObject;
+            return Resources.Load(character.PrefabPath) as GameObject;
         }
 
         public Character BuildCharacter(string characterId) {
-            var data = GetCharacterDefById(characterId);
-            return BuildCharacter(data);
+            return BuildCharacter(GetCharacterDefById(characterId));
         }
 
         /// <summary>

@@ -150,7 +150,7 @@ namespace DiscoDave
         /// </summary>
         public long NextFreeGift() {
             string now = DateTime.Now.Ticks.ToString();
-            string gift = (string)PlayerPrefs.GetString(FREE_GIFT, now);
+            string gift = PlayerPrefs.GetString(FREE_GIFT, now);
             return long.Parse(gift);
         }
 

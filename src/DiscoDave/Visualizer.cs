@@ -40,7 +40,7 @@ namespace DiscoDave
             int rectsLen = _array.Length;
             // Integer division drops the leftover bins. For example, 64 bins over 10 bars uses 6
             // bins each and ignores 4. Fewer bins than bars gives a chunk of 0.
-            int spectrumChunk = (int)(len / rectsLen);
+            int spectrumChunk = len / rectsLen;
 
             for (var i = 0; i < rectsLen; i++)
             {
