@@ -84,7 +84,7 @@ public class LibraryRuleTests
     {
         var screens = new[] { new FakeScreen(), new FakeScreen(), new FakeScreen(), new FakeScreen() };
         var ids = new[] { "A", "B", "C", "D" }.Select(n => new ScreenId(n)).ToArray();
-        var stack = new ScreenStack(Enumerable.Range(0, 4).Select(i => new ScreenData(ids[i], screens[i], new ScreenProperties(i % 2 == 0, false))).ToArray(), null);
+        var stack = new ScreenStack(Enumerable.Range(0, screens.Length).Select(i => new ScreenData(ids[i], screens[i], new ScreenProperties(i % 2 == 0, false))).ToArray(), null);
         var pushed = new List<string>();
         stack.OnPush = s => pushed.Add(s.Top().Id.ToString());
         string Seen() => string.Concat(screens.Select(s => s.Visible ? "1" : "0"));

@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.Purchasing;
 using Xunit;
 
-public class JobTests
+public class PlayTests
 {
     static PlayerProfile Profile => Atlas.AtlasExtensions.Resolve<PlayerProfile>();
     static Board Board => Object.FindObjectOfType<Board>();
