@@ -87,8 +87,6 @@ namespace UnityEngine
 		internal bool _activeSelf = true;
 		internal bool _asset;
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject(string name)
 		{
 			this.name = name;
