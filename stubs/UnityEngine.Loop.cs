@@ -290,12 +290,9 @@ namespace UnityEngine
 	public sealed class WaitForEndOfFrame : YieldInstruction { }
 
 	/// <summary>A yield that keeps the coroutine waiting while keepWaiting is true.</summary>
-	public abstract class CustomYieldInstruction : IEnumerator
+	public abstract class CustomYieldInstruction
 	{
 		public abstract bool keepWaiting { get; }
-		public object Current => null;
-		public bool MoveNext() => keepWaiting;
-		public void Reset() { }
 	}
 
 	public class WaitForSecondsRealtime : CustomYieldInstruction

@@ -77,7 +77,6 @@ namespace UnityEngine
 		}
 
 		public static Quaternion Euler(float x, float y, float z) => AngleAxis(y, Vector3.up) * AngleAxis(x, Vector3.right) * AngleAxis(z, Vector3.forward);
-		public static Quaternion Euler(Vector3 euler) => Euler(euler.x, euler.y, euler.z);
 		public static Quaternion Inverse(Quaternion q) => new Quaternion(-q.x, -q.y, -q.z, q.w);
 
 		public static Quaternion operator *(Quaternion a, Quaternion b) => new Quaternion(
@@ -224,36 +223,10 @@ namespace UnityEngine
 		}
 	}
 
-	public struct GradientColorKey
-	{
-		public Color color;
-		public float time;
-		public GradientColorKey(Color col, float time) { color = col; this.time = time; }
-	}
-
-	public struct GradientAlphaKey
-	{
-		public float alpha, time;
-		public GradientAlphaKey(float alpha, float time) { this.alpha = alpha; this.time = time; }
-	}
-
-	/// <summary>Colour and alpha keys, linear between them (default: plain white).</summary>
+	/// <summary>Plain white at every time, as a gradient with no keys set (nothing here sets any).</summary>
 	[Serializable]
 	public class Gradient
 	{
-		public GradientColorKey[] colorKeys { get; set; } = { new GradientColorKey(Color.white, 0f), new GradientColorKey(Color.white, 1f) };
-		public GradientAlphaKey[] alphaKeys { get; set; } = { new GradientAlphaKey(1f, 0f), new GradientAlphaKey(1f, 1f) };
-
-		public Color Evaluate(float time)
-		{
-			Color c = colorKeys[0].color;
-			for (int i = 1; i < colorKeys.Length && time > colorKeys[i - 1].time; i++)
-				c = Color.Lerp(colorKeys[i - 1].color, colorKeys[i].color, (time - colorKeys[i - 1].time) / (colorKeys[i].time - colorKeys[i - 1].time));
-			float a = alphaKeys[0].alpha;
-			for (int i = 1; i < alphaKeys.Length && time > alphaKeys[i - 1].time; i++)
-				a = Mathf.Lerp(alphaKeys[i - 1].alpha, alphaKeys[i].alpha, (time - alphaKeys[i - 1].time) / (alphaKeys[i].time - alphaKeys[i - 1].time));
-			c.a = a;
-			return c;
-		}
+		public Color Evaluate(float time) => Color.white;
 	}
 }

@@ -40,10 +40,8 @@ namespace UnityEngine
 
 		public static void DontDestroyOnLoad(Object target) { }
 
-		public static T Instantiate<T>(T original) where T : Object => Instantiate(original, null);
-
 		/// <summary>Copies the whole hierarchy; references inside it point to the copies.</summary>
-		public static T Instantiate<T>(T original, Transform parent) where T : Object
+		public static T Instantiate<T>(T original) where T : Object
 		{
 			GameObject source = original as GameObject ?? (original as Component)?.gameObject;
 			if (source == null) throw new NotSupportedException("Instantiate of " + original);
@@ -53,18 +51,15 @@ namespace UnityEngine
 			foreach (KeyValuePair<object, object> pair in map)
 				if (pair.Key is Component c)
 					Cloner.CopyFields(c, (Component)pair.Value, map);
-			if (parent != null) copy.transform.Attach(parent);
 			if (copy.IsLive) GameObject.ActivationChanged(copy, true);
 			return (T)map[original];
 		}
 
 		public static T FindObjectOfType<T>() where T : Object
 		{
-			T[] all = FindObjectsOfType<T>();
+			T[] all = FindObjectsOfType<T>(false);
 			return all.Length > 0 ? all[0] : null;
 		}
-
-		public static T[] FindObjectsOfType<T>() where T : Object => FindObjectsOfType<T>(false);
 
 		public static T[] FindObjectsOfType<T>(bool includeInactive) where T : Object
 		{
@@ -347,8 +342,7 @@ namespace UnityEngine
 			return t;
 		}
 
-		public void Rotate(float xAngle, float yAngle, float zAngle) => Rotate(new Vector3(xAngle, yAngle, zAngle));
-		public void Rotate(Vector3 eulers) => localRotation = localRotation * Quaternion.Euler(eulers);
+		public void Rotate(float xAngle, float yAngle, float zAngle) => localRotation = localRotation * Quaternion.Euler(xAngle, yAngle, zAngle);
 		public void Rotate(Vector3 axis, float angle) => localRotation = localRotation * Quaternion.AngleAxis(angle, axis);
 	}
 

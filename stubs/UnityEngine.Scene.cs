@@ -67,11 +67,11 @@ namespace UnityEngine
 		public Color GetColor(string name) => _colors.TryGetValue(name, out Color c) ? c : default;
 	}
 
-	/// <summary>Named clips with a length (the host sets them); a played clip runs for its length in scaled time.</summary>
+	/// <summary>Named clips with a length (the host sets them); playing one draws nothing.</summary>
 	public class Animation : Behaviour
 	{
 		readonly Dictionary<string, AnimationState> _states = new Dictionary<string, AnimationState>();
-		string _first, _playing;
+		string _first;
 
 		/// <summary>Stand-in only: declares a clip (the first one is the default clip).</summary>
 		public void SetClip(string name, float length)
@@ -84,41 +84,16 @@ namespace UnityEngine
 
 		public bool Play() => _first != null && Play(_first);
 
-		public bool Play(string animation)
-		{
-			if (!_states.TryGetValue(animation, out AnimationState s)) return false;
-			Stop();
-			_playing = animation;
-			s.Start();
-			return true;
-		}
+		public bool Play(string animation) => _states.ContainsKey(animation);
 
-		public void Stop()
-		{
-			if (_playing != null) _states[_playing]._running = false;
-			_playing = null;
-		}
+		public void Stop() { }
 	}
 
 	[Serializable]
 	public class AnimationState
 	{
-		internal bool _running;
-		float _start;
-
 		public float length { get; internal set; }
-
-		public float time
-		{
-			get => _running ? Math.Min(Time.time - _start, length) : 0f;
-			set => _start = Time.time - value;
-		}
-
-		internal void Start()
-		{
-			_running = true;
-			_start = Time.time;
-		}
+		public float time { get; set; }
 	}
 
 	public sealed class AudioClip : Object
