@@ -25,8 +25,6 @@ public class HostSession
 
     const string Usage = "commands: left|right|up|down, swipe DIR, drag DX, tap NAME [ARG], back, wait SECONDS, key K, suspend, resume, show, quit";
 
-    public Main Main { get; private set; }
-
     public ScreenStack Stack => AtlasExtensions.Resolve<ScreenStack>();
 
     public ScreenData Top => Stack.Top();
@@ -38,7 +36,8 @@ public class HostSession
     public static HostSession Start(BuildConfigType config, string prefsPath = null)
     {
         EngineHost.Reset(prefsPath);
-        var session = new HostSession { Main = SceneBuilder.Build(config) };
+        SceneBuilder.Build(config);
+        var session = new HostSession();
         EngineHost.Frame(FrameTime);
         return session;
     }
@@ -177,7 +176,7 @@ public class HostSession
     /// </summary>
     static IEnumerable<MethodInfo> Handlers(object screen)
     {
-        var wired = SceneBuilder.Buttons(screen).Select(b => b.Handler).Concat(SceneBuilder.Unwired);
+        var wired = SceneBuilder.Buttons(screen).Select(b => b.Handler).Concat(SceneBuilder.Unwired).ToArray();
         return screen.GetType().GetMethods()
             .Where(m => m.Name.EndsWith("Handler") || m.Name == "ChangeLanguage")
             .Where(m => !wired.Contains(m.Name));

@@ -49,7 +49,7 @@ public static class SceneBuilder
     /// Builds the whole scene, then activates it as a scene load does: camera, scene, Main (whose
     /// Awake runs here).
     /// </summary>
-    public static Main Build(BuildConfigType config)
+    public static void Build(BuildConfigType config)
     {
         var camera = Root("Main Camera");
         camera.tag = "MainCamera";
@@ -107,7 +107,6 @@ public static class SceneBuilder
         camera.SetActive(true);
         scene.SetActive(true);
         main.SetActive(true);
-        return game;
     }
 
     static void Wire(Component screen)
