@@ -22,8 +22,8 @@ public class GameRuleTests
     static HostSession Play(List<long> scores)
     {
         string prefs = Path.GetTempFileName();
-        Start(prefs);
-        Resolve<PlayerProfile>().PlayedTutorial = true;
+        EngineHost.Reset(prefs);
+        new PlayerProfile(GameCharacters.DiscoDave.Id).PlayedTutorial = true;
         var session = Start(prefs);
         Resolve<Game>().OnScoreUpdate += s => scores.Add(s.Score);
         session.Run("tap PlayButtonHandler");
